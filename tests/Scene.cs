@@ -1,0 +1,64 @@
+// Test helper: builds objects as a scene holds them, each inspector reference filled with an object of its own.
+using System;
+using System.Reflection;
+using UnityEngine;
+
+public static class Scene
+{
+	static readonly MethodInfo AddComponent = typeof(GameObject).GetMethod("AddComponent");
+
+	public static Component Add(GameObject go, Type type)
+	{
+		return (Component)AddComponent.MakeGenericMethod(type).Invoke(go, null);
+	}
+
+	// A new object carrying T, whose empty public fields of engine or NGUI types are filled first.
+	public static T Make<T>(string name = null) where T : Component, new()
+	{
+		GameObject go = new GameObject(name ?? typeof(T).Name);
+		go.SetActive(false);
+		T c = go.AddComponent<T>();
+		Wire(c);
+		go.SetActive(true);
+		return c;
+	}
+
+	// Fills c's null public fields: a GameObject, a component on an object of its own (a panel with
+	// its TweenScale), and arrays of those with length items.
+	public static void Wire(Component c, int length = 20)
+	{
+		foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static))
+		{
+			object v = f.GetValue(f.IsStatic ? null : c);
+			if (v is UnityEngine.Object o ? o != null : v != null)
+				continue;
+			Type t = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType;
+			if (!Fillable(t))
+				continue;
+			if (f.FieldType.IsArray)
+			{
+				Array a = Array.CreateInstance(t, length);
+				for (int i = 0; i < length; i++)
+					a.SetValue(New(t, f.Name + i), i);
+				f.SetValue(f.IsStatic ? null : c, a);
+			}
+			else
+				f.SetValue(f.IsStatic ? null : c, New(t, f.Name));
+		}
+	}
+
+	static bool Fillable(Type t)
+	{
+		return t == typeof(GameObject) || (typeof(Component).IsAssignableFrom(t) && t.Assembly == typeof(GameObject).Assembly);
+	}
+
+	static object New(Type t, string name)
+	{
+		GameObject go = new GameObject(name);
+		if (t == typeof(GameObject))
+			return go;
+		if (t == typeof(UIPanel))
+			go.AddComponent<TweenScale>();
+		return Add(go, t);
+	}
+}
