@@ -103,6 +103,8 @@ public class UI_all : MonoBehaviour {
     /// Set this before raising ReTurn, or the label shows the old text.
     /// </summary>
     public static string Panel_BRINOVO_Tip_Text = string.Empty;
+    public static bool Panel_3JDK_Tip_on { get { return Panel_BRINOVO_Tip_on; } set { Panel_BRINOVO_Tip_on = value; } }
+    public static string Panel_3JDK_Tip_Text { get { return Panel_BRINOVO_Tip_Text; } set { Panel_BRINOVO_Tip_Text = value; } }
 
     public UIPanel Panel_BRINOVO_Exit;
     public static bool Panel_BRINOVO_Exit_on = false;
