@@ -401,7 +401,7 @@ public class Warrior_P1 : MonoBehaviour
 			Sk_3_Attack = (long)Mathf.Clamp((Matk * (2.8f + Skill_3_lv * 0.28f)), 0, Game.ValueMax);
 			Sk_4_Attack = (long)Mathf.Clamp((Matk * (0.8f + Skill_1_lv * 0.08f)), 0, Game.ValueMax);
 			Sk_5_Attack = (long)Mathf.Clamp((Matk * (1.5f + Skill_2_lv * 0.15f) / 3), 0, Game.ValueMax);
-			Sk_6_Attack = (long)Mathf.Clamp((Matk * (200.4f + Skill_3_lv * 0.24f) / 3), 0, Game.ValueMax);
+			Sk_6_Attack = (long)Mathf.Clamp((Matk * (2.4f + Skill_3_lv * 0.24f) / 3), 0, Game.ValueMax);
 			
 			// Each cooldown loses 1% of its base per skill level, plus the global CDhit_all
 			// percent. It never goes below 0.1 s. For example, skill 0 at level 10 with no global

@@ -260,7 +260,7 @@ public class Warrior_P4 : MonoBehaviour
         Skill_6_on = false;
 
         // The drain effect publishes this number through Game.Warrior_Hit_buff when it fires.
-        Hit_buff_num = 3;
+        Hit_buff_num = 4;
 
         State_on = false;
         State_timer = 0;

@@ -267,7 +267,7 @@ public class Warrior_P5 : MonoBehaviour
         Skill_6_on = false;
         // Hit_buff_num is the value handed to Game.Warrior_Hit_buff whenever the armour-break proc
         // fires.
-        Hit_buff_num = 3;
+        Hit_buff_num = 5;
         State_on = false;
         State_timer = 0;
         // Setting the shared flag here guarantees a full load in the first LateUpdate after this
@@ -1006,10 +1006,10 @@ public class Warrior_P5 : MonoBehaviour
                                 Instantiate(Hit_buff_obj, Game.Tag1_Csys, Quaternion.identity);
                             }
 
-                            // The second target gets only the impact effect and its own proc roll.
-                            // The damage object is created only at Tag1.
+                            // The second target gets the damage object, the impact effect and its own proc roll.
                             if (Game.Tag2_Num != 0)
                             {
+                                Instantiate(Hit_obj, Game.Tag2_Csys, Quaternion.identity);
                                 Instantiate(Hit_Effect_0123, Game.Tag2_Csys, Quaternion.identity);
                                 if ((Hit_buff_temp = UnityEngine.Random.Range(0, 100)) >= 100 - ContractSkill_0_lv)
                                 {

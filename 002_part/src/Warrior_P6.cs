@@ -232,7 +232,7 @@ public class Warrior_P6 : MonoBehaviour
 		Skill_5_on=false;
 		Skill_6_on=false;
 
-		Hit_buff_num=3;
+		Hit_buff_num=6;
 		
 		State_on=false;
 		State_timer=0;
@@ -995,10 +995,10 @@ public class Warrior_P6 : MonoBehaviour
 							Instantiate(Hit_buff_obj,Game.Tag1_Csys,Quaternion.identity);
 						}
 
-						// Skill 2 adds effects and a debuff roll on the second target only. The
-						// damage object is created for target 1 only.
+						// Skill 2 adds the damage object, effects and a debuff roll on the second target.
 						if(Game.Tag2_Num!=0)
 						{
+							Instantiate(Hit_obj,Game.Tag2_Csys,Quaternion.identity);
 							Instantiate(Hit_Effect_012,Game.Tag2_Csys,Quaternion.identity);
 
 							Hit_buff_temp=Random.Range(0,100);
