@@ -84,8 +84,7 @@ public class UI_dk_UseItems_button : MonoBehaviour {
 
 		case 1:
 
-			// A click changes BuyNum while holding changes UseNum.
-			UI_dk_BuyItems.BuyNum -= 1;
+			UI_dk_UseItems.UseNum -= 1;
 
 			break;
 
@@ -93,7 +92,7 @@ public class UI_dk_UseItems_button : MonoBehaviour {
 
 		case 2:
 
-			UI_dk_BuyItems.BuyNum += 1;
+			UI_dk_UseItems.UseNum += 1;
 
 			break;
 		}
