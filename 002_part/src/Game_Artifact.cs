@@ -1702,8 +1702,7 @@ public partial class Game_Artifact : MonoBehaviour
 		if (UI_all.Panel_Artifact_on)
 		{
 			// Keeps AddButton_temp within 1..10 so the "_lv" key built below names one of the ten
-			// slots of the current tab. Once it reaches 10 the slot check stops until other code
-			// lowers it again.
+			// slots of the current tab.
 			AddButton_temp = Mathf.Clamp(AddButton_temp, 1, 10);
 			//杩愮姸
 			
@@ -1788,9 +1787,9 @@ public partial class Game_Artifact : MonoBehaviour
 
 
 
-			// Steps through one slot per frame instead of all ten at once. It only moves forward
-			// while AddButton_temp is below 10, so slot 10 is never checked by this block.
-			if (AddButton_temp < 10)
+			// Steps through one slot per frame instead of all ten at once. After slot 10 the clamp
+			// above keeps it there, and the row is added only once.
+			if (AddButton_temp <= 10)
             {
 
 				// Reads the level straight from PlayerPrefs, not from the clamped field. A stored

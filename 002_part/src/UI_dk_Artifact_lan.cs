@@ -161,8 +161,8 @@ public class UI_dk_Artifact_lan : MonoBehaviour
         }
         if (ID > 160 && ID <= 170)
         {
-            Icon.spriteName = "Icon_Artifact_npcdefdown";
-            Label_tip.text = Game.Color_Grey + "削减" + Game.Color_Purple + TagValue.ToString("0") + Game.Color_Grey + "所有勇者物理防御力";
+            Icon.spriteName = "Icon_Artifact_npcmdefdown";
+            Label_tip.text = Game.Color_Grey + "削减" + Game.Color_Purple + TagValue.ToString("0") + Game.Color_Grey + "所有勇者魔法防御力";
         }
         if (ID > 170 && ID <= 180)
         {
