@@ -99,7 +99,7 @@ public class UI_dk_Study : MonoBehaviour {
 			UI_all.Close_UI (16);
 			Game.GameReTurn_All ();
 
-			Application.OpenURL ("    https://games.example/app/100001/topic");
+			Application.OpenURL ("https://games.example/app/100001/topic");
 			break;
 
 		}
