@@ -12,6 +12,7 @@ public class SettingsTests
 		Game.Vip_timer = 0;
 		UI_all.Panel_ReNameWarrior_on = UI_all.Panel_Study_on = UI_all.Panel_Ads_on = false;
 		ui = Scene.Make<UI_all>();
+		Game.GameReTurn_All();
 		Host.Frame();
 	}
 
