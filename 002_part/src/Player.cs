@@ -283,6 +283,16 @@ public class Player : MonoBehaviour
 			PlayerPrefs.SetInt("Player_ContractSkill_1_lv", ContractSkill_1_lv);//保存
 			PlayerPrefs.SetInt("Player_ContractSkill_2_lv", ContractSkill_2_lv);//保存
 			PlayerPrefs.SetInt("Player_ContractSkill_3_lv", ContractSkill_3_lv);//保存
+			// 图标、名称、说明也保存, 角色界面的技能行(UI_View_Skill_obj)按 "Player_Skill_N_..." 读取
+			String[,] Skill_texts={
+				{Skill_0_iconName,Skill_0_name,Skill_0_tip,ContractSkill_0_iconName,ContractSkill_0_name,ContractSkill_0_tip},
+				{Skill_1_iconName,Skill_1_name,Skill_1_tip,ContractSkill_1_iconName,ContractSkill_1_name,ContractSkill_1_tip},
+				{Skill_2_iconName,Skill_2_name,Skill_2_tip,ContractSkill_2_iconName,ContractSkill_2_name,ContractSkill_2_tip},
+				{Skill_3_iconName,Skill_3_name,Skill_3_tip,ContractSkill_3_iconName,ContractSkill_3_name,ContractSkill_3_tip}};
+			String[] Skill_keys={"_iconName","_name","_tip"};
+			for(int i=0;i<4;i++)
+				for(int k=0;k<6;k++)
+					PlayerPrefs.SetString((k<3?"Player_Skill_":"Player_ContractSkill_")+i+Skill_keys[k%3],Skill_texts[i,k]);//保存
 		}
 		if(Hitting==true)
 		{

@@ -17,7 +17,7 @@ public class UI_dk_View_User_Tab : MonoBehaviour
 
 	void LateUpdate()
 	{
-		if(UI_all.Panel_View_on)
+		if(UI_all.Panel_View_User_on)
 		{
 			if(UI_dk_View_User.View_User_TabID == Num)
 			{
