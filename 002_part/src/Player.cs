@@ -151,14 +151,6 @@ public class Player : MonoBehaviour
 
 		Name=PlayerPrefs.GetString("Player_Name",String.Empty);//读取名称(默认空)
 
-		Skill_0_lv=PlayerPrefs.GetInt("Player_Skill_0_lv",1);//获取等级，默认1
-		Skill_1_lv=PlayerPrefs.GetInt("Player_Skill_1_lv",1);//获取等级，默认1
-		Skill_2_lv=PlayerPrefs.GetInt("Player_Skill_2_lv",1);//获取等级，默认1
-		Skill_3_lv=PlayerPrefs.GetInt("Player_Skill_3_lv",1);//获取等级，默认1
-		ContractSkill_0_lv=PlayerPrefs.GetInt("Player_ContractSkill_0_lv",0);//默认0
-		ContractSkill_1_lv=PlayerPrefs.GetInt("Player_ContractSkill_1_lv",0);//默认0
-		ContractSkill_2_lv=PlayerPrefs.GetInt("Player_ContractSkill_2_lv",0);//默认0
-		ContractSkill_3_lv=PlayerPrefs.GetInt("Player_ContractSkill_3_lv",0);//默认0
 		Sk_0_Cd_max=3;
 		Sk_1_Cd_max=6;
 		Sk_2_Cd_max=30;
@@ -173,6 +165,14 @@ public class Player : MonoBehaviour
 		{
 			ReTurn=false;
 			Name_Text.GetComponent<TextMesh>().text="Lv.??? "+Player.Name;
+			Skill_0_lv=PlayerPrefs.GetInt("Player_Skill_0_lv",1);//获取等级，默认1 (每次刷新都读取, 技能面板的升级才不会被下面的保存覆盖)
+			Skill_1_lv=PlayerPrefs.GetInt("Player_Skill_1_lv",1);//获取等级，默认1
+			Skill_2_lv=PlayerPrefs.GetInt("Player_Skill_2_lv",1);//获取等级，默认1
+			Skill_3_lv=PlayerPrefs.GetInt("Player_Skill_3_lv",1);//获取等级，默认1
+			ContractSkill_0_lv=PlayerPrefs.GetInt("Player_ContractSkill_0_lv",0);//默认0
+			ContractSkill_1_lv=PlayerPrefs.GetInt("Player_ContractSkill_1_lv",0);//默认0
+			ContractSkill_2_lv=PlayerPrefs.GetInt("Player_ContractSkill_2_lv",0);//默认0
+			ContractSkill_3_lv=PlayerPrefs.GetInt("Player_ContractSkill_3_lv",0);//默认0
 			// Rebuilt about once a second, not every frame: the 1-second timer at the end of
 			// LateUpdate sets ReTurn again. Each stat is clamped to 0..999999999 after the cast to
 			// Int32, so a float product above int range is already broken before the clamp
