@@ -151,14 +151,6 @@ public class Player : MonoBehaviour
 
 		Name=PlayerPrefs.GetString("Player_Name",String.Empty);//读取名称(默认空)
 
-		Skill_0_lv=PlayerPrefs.GetInt("Player_Skill_0_lv",1);//获取等级，默认1
-		Skill_1_lv=PlayerPrefs.GetInt("Player_Skill_1_lv",1);//获取等级，默认1
-		Skill_2_lv=PlayerPrefs.GetInt("Player_Skill_2_lv",1);//获取等级，默认1
-		Skill_3_lv=PlayerPrefs.GetInt("Player_Skill_3_lv",1);//获取等级，默认1
-		ContractSkill_0_lv=PlayerPrefs.GetInt("Player_ContractSkill_0_lv",0);//默认0
-		ContractSkill_1_lv=PlayerPrefs.GetInt("Player_ContractSkill_1_lv",0);//默认0
-		ContractSkill_2_lv=PlayerPrefs.GetInt("Player_ContractSkill_2_lv",0);//默认0
-		ContractSkill_3_lv=PlayerPrefs.GetInt("Player_ContractSkill_3_lv",0);//默认0
 		Sk_0_Cd_max=3;
 		Sk_1_Cd_max=6;
 		Sk_2_Cd_max=30;
@@ -173,6 +165,14 @@ public class Player : MonoBehaviour
 		{
 			ReTurn=false;
 			Name_Text.GetComponent<TextMesh>().text="Lv.??? "+Player.Name;
+			Skill_0_lv=PlayerPrefs.GetInt("Player_Skill_0_lv",1);//获取等级，默认1 (每次刷新都读取, 技能面板的升级才不会被下面的保存覆盖)
+			Skill_1_lv=PlayerPrefs.GetInt("Player_Skill_1_lv",1);//获取等级，默认1
+			Skill_2_lv=PlayerPrefs.GetInt("Player_Skill_2_lv",1);//获取等级，默认1
+			Skill_3_lv=PlayerPrefs.GetInt("Player_Skill_3_lv",1);//获取等级，默认1
+			ContractSkill_0_lv=PlayerPrefs.GetInt("Player_ContractSkill_0_lv",0);//默认0
+			ContractSkill_1_lv=PlayerPrefs.GetInt("Player_ContractSkill_1_lv",0);//默认0
+			ContractSkill_2_lv=PlayerPrefs.GetInt("Player_ContractSkill_2_lv",0);//默认0
+			ContractSkill_3_lv=PlayerPrefs.GetInt("Player_ContractSkill_3_lv",0);//默认0
 			// Rebuilt about once a second, not every frame: the 1-second timer at the end of
 			// LateUpdate sets ReTurn again. Each stat is clamped to 0..999999999 after the cast to
 			// Int32, so a float product above int range is already broken before the clamp
@@ -283,6 +283,16 @@ public class Player : MonoBehaviour
 			PlayerPrefs.SetInt("Player_ContractSkill_1_lv", ContractSkill_1_lv);//保存
 			PlayerPrefs.SetInt("Player_ContractSkill_2_lv", ContractSkill_2_lv);//保存
 			PlayerPrefs.SetInt("Player_ContractSkill_3_lv", ContractSkill_3_lv);//保存
+			// 图标、名称、说明也保存, 角色界面的技能行(UI_View_Skill_obj)按 "Player_Skill_N_..." 读取
+			String[,] Skill_texts={
+				{Skill_0_iconName,Skill_0_name,Skill_0_tip,ContractSkill_0_iconName,ContractSkill_0_name,ContractSkill_0_tip},
+				{Skill_1_iconName,Skill_1_name,Skill_1_tip,ContractSkill_1_iconName,ContractSkill_1_name,ContractSkill_1_tip},
+				{Skill_2_iconName,Skill_2_name,Skill_2_tip,ContractSkill_2_iconName,ContractSkill_2_name,ContractSkill_2_tip},
+				{Skill_3_iconName,Skill_3_name,Skill_3_tip,ContractSkill_3_iconName,ContractSkill_3_name,ContractSkill_3_tip}};
+			String[] Skill_keys={"_iconName","_name","_tip"};
+			for(int i=0;i<4;i++)
+				for(int k=0;k<6;k++)
+					PlayerPrefs.SetString((k<3?"Player_Skill_":"Player_ContractSkill_")+i+Skill_keys[k%3],Skill_texts[i,k]);//保存
 		}
 		if(Hitting==true)
 		{
