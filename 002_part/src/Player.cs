@@ -540,6 +540,7 @@ public class Player : MonoBehaviour
 	}
 	void Say_Behit ()
 	{
+		BeHit=true;
 		Instantiate(Say_BeHit_obj,transform.position,Quaternion.identity);//说话对象
 
 	}
