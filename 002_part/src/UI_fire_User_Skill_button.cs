@@ -461,6 +461,7 @@ public class UI_fire_User_Skill_button : MonoBehaviour
 						UI_say.Say(Game.Color_White
 						           +PlayerPrefs.GetString("Warrior_P"+TagID+"_Name",string.Empty)
 						           +Game.Color_Green+" 恢复 "+Hp_temp+"生命值");
+						Game.GameReTurn_All();
 					}
 					break;
 				case 5://mp
@@ -475,6 +476,7 @@ public class UI_fire_User_Skill_button : MonoBehaviour
 						UI_say.Say(Game.Color_White
 						           +PlayerPrefs.GetString("Warrior_P"+TagID+"_Name",string.Empty)
 						           +Game.Color_Blue+"恢复 "+Hp_temp+"魔法值");
+						Game.GameReTurn_All();
 					}
 					break;
 				case 6://state
