@@ -346,6 +346,9 @@ public class CharacterTests : IDisposable
 	[Fact]
 	public void WarriorsAndHeroRebuildStatsFromLevelStarAndArtifacts()
 	{
+		foreach (System.Reflection.FieldInfo f in typeof(Game_Artifact).GetFields())
+			if (f.IsStatic && f.Name.StartsWith("Artifact_"))
+				f.SetValue(null, 0f);
 		for (int n = 1; n <= 6; n++)
 		{
 			PlayerPrefs.SetInt("Warrior_P" + n + "_Lv", 10);
