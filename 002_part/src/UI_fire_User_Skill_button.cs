@@ -488,6 +488,9 @@ public class UI_fire_User_Skill_button : MonoBehaviour
 					}
 					break;
 				}
+				// The warrior keeps Hp and Mp in memory and saves them every second: it reloads what
+				// was paid or restored here only on a rebuild.
+				Game.GameReTurn_All();
 				break;
 			}
 		}
