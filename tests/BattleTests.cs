@@ -126,25 +126,29 @@ public class BattleTests : IDisposable
 		return on;
 	}
 
-	// The guardian of floor one in the main scene, then the floor's attack button clicked; runs until
-	// the enemies of slots 1..enemies have spawned.
-	void StartBattle(int enemies = 1)
+	// The floor's guardian (Warrior_P1 on floor 2 ... P6 on floor 7) in the main scene, then the floor's
+	// attack button clicked; runs until the enemies of slots 1..enemies have spawned.
+	void StartBattle(int enemies = 1, int floor = 2)
 	{
-		PlayerPrefs.SetInt("Warrior_P1_Have", 1);
-		warrior = Build<Warrior_P1>(w => {
-			w.gameObject.tag = "Warrior";
-			w.gameObject.AddComponent<BoxCollider2D>();
-			w.Name_Text = Child(w.gameObject, "Name", typeof(TextMesh));
-			w.Hit_obj = HitPrefab();
-		});
+		PlayerPrefs.SetInt("Warrior_P" + (floor - 1) + "_Have", 1);
+		GameObject go = new GameObject("Warrior");
+		go.SetActive(false);
+		go.tag = "Warrior";
+		go.AddComponent<BoxCollider2D>();
+		Component w = Scene.Add(go, typeof(Game).Assembly.GetType("Warrior_P" + (floor - 1)));
+		w.GetType().GetField("Name_Text").SetValue(w, Child(go, "Name", typeof(TextMesh)));
+		w.GetType().GetField("Hit_obj").SetValue(w, HitPrefab());
+		Scene.Wire(w);
+		go.SetActive(true);
+		warrior = w as Warrior_P1;
 		for (int n = 1; n <= enemies; n++)
 			SpawnPoint(n, 1, 1, 1, 1, 1, 1);
 		UI_tab2_map_Fire_Button fire = Scene.Make<UI_tab2_map_Fire_Button>();
 		fire.gameObject.AddComponent<UIButton>();
-		UI_tab2.Map_Num = 2;
+		UI_tab2.Map_Num = floor;
 		Host.Frames(11);
 		Assert.True(Host.Click(fire.gameObject));
-		Assert.Equal(2, Game.Scene_Num);
+		Assert.Equal(floor, Game.Scene_Num);
 		Assert.True(Host.RunUntil(() => Enumerable.Range(1, enemies).All(Filled), 200));
 		Host.Frame();
 	}
@@ -331,6 +335,30 @@ public class BattleTests : IDisposable
 		Assert.InRange(misses, 1, shown.Count - 1);
 		Assert.Equal(hp2 - sum, UI_fire.Fire_NpcTagHp_2);
 		Assert.Equal(hp1, UI_fire.Fire_NpcTagHp_1);
+	}
+
+	[Theory]
+	[InlineData(3)]
+	[InlineData(4)]
+	[InlineData(5)]
+	[InlineData(6)]
+	[InlineData(7)]
+	public void EveryFloorsGuardianAttacksAndCastsOnItsFloor(int floor)
+	{
+		Game.Halo_NpcBuff_HpUp = 1000000;
+		StartBattle(1, floor);
+		string key = "Warrior_P" + (floor - 1);
+		UI_fire_User_Skill_button skill = Build<UI_fire_User_Skill_button>(b => { b.Num = 1; b.gameObject.AddComponent<UIButton>(); });
+		Host.Frames(60);
+		Assert.True(Host.Click(skill.gameObject));
+		Host.Frames(50);
+		Assert.Equal(0, PlayerPrefs.GetInt(key + "_Skill_1_on", -1));
+		int mpMax = PlayerPrefs.GetInt(key + "_MpMax");
+		Assert.InRange(PlayerPrefs.GetInt(key + "_Mp"), 1, mpMax - PlayerPrefs.GetInt(key + "_Skill_1_Mp") + 2 * (mpMax / 1000));
+		Assert.False(skill.GetComponent<UIButton>().isEnabled);
+		// Both sides land hits: the enemy's HP falls and numbers pop up on the guardian.
+		Assert.Contains(Popups(Game.FB_1_6_Warrior_Csys, () => true, 500), t => t.text != Game.Miss_text);
+		Assert.True(UI_fire.Fire_NpcTagHp_1 < UI_fire.Fire_NpcTagHpMax_1);
 	}
 
 	[Fact]
