@@ -13,7 +13,7 @@ public class AdsTests
 	// The store tab of the settings panel with its two ad buttons, and source A's requester.
 	public AdsTests()
 	{
-		Host.Reset();
+		Scene.Reset();
 		Game.Scene_Num = 0;
 		Game.Vip_timer = 0;
 		UnityAdsExample.on = UnityAdsExample.ToTap = TGSDK_obj.on = false;

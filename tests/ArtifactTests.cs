@@ -9,7 +9,7 @@ public class ArtifactTests
 
 	public ArtifactTests()
 	{
-		Host.Reset();
+		Scene.Reset();
 		Game.Scene_Num = 0;
 		UI_all.Panel_Artifact_on = false;
 		Game_Artifact.Tab_num = 1;

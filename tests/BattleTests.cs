@@ -13,7 +13,7 @@ public class BattleTests : IDisposable
 
 	public BattleTests()
 	{
-		Host.Reset();
+		Scene.Reset();
 		Game.Scene_Num = 0;
 		Game.World_Num = 1;
 		Game.Helling = false;

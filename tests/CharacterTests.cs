@@ -9,7 +9,7 @@ public class CharacterTests : IDisposable
 
 	public CharacterTests()
 	{
-		Host.Reset();
+		Scene.Reset();
 		Game.Scene_Num = 0;
 		Game.WarriorNum = 0;
 		Game.Warrior_on = false;
@@ -346,9 +346,6 @@ public class CharacterTests : IDisposable
 	[Fact]
 	public void WarriorsAndHeroRebuildStatsFromLevelStarAndArtifacts()
 	{
-		foreach (System.Reflection.FieldInfo f in typeof(Game_Artifact).GetFields())
-			if (f.IsStatic && f.Name.StartsWith("Artifact_"))
-				f.SetValue(null, 0f);
 		for (int n = 1; n <= 6; n++)
 		{
 			PlayerPrefs.SetInt("Warrior_P" + n + "_Lv", 10);

@@ -8,7 +8,7 @@ public class GameTests
 {
 	public GameTests()
 	{
-		Host.Reset();
+		Scene.Reset();
 		Game.Scene_Num = 0;
 	}
 

@@ -11,7 +11,7 @@ public class HeroBattleTests
 
 	public HeroBattleTests()
 	{
-		Host.Reset();
+		Scene.Reset();
 		Game.Scene_Num = 1;
 		Game.Warrior_on = Game.Dead_on = Game.Helling = false;
 		Game.WarriorNum = 0;

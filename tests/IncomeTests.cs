@@ -8,7 +8,7 @@ public class IncomeTests
 
 	public IncomeTests()
 	{
-		Host.Reset();
+		Scene.Reset();
 		Game.Scene_Num = 0;
 		Game.Vip_timer = 0;
 		UI_all.Panel_ReNameWarrior_on = UI_all.Panel_Study_on = UI_all.Panel_Ads_on = UI_all.Panel_WorldTree_on = false;

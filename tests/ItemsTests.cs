@@ -11,7 +11,7 @@ public class ItemsTests
 
 	public ItemsTests()
 	{
-		Host.Reset();
+		Scene.Reset();
 		Game.Scene_Num = 0;
 		Game.Vip_timer = 0;
 		UI_all.Panel_BuyItems_on = false;

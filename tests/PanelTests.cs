@@ -7,7 +7,7 @@ public class PanelTests
 
 	public PanelTests()
 	{
-		Host.Reset();
+		Scene.Reset();
 		Game.Scene_Num = 0;
 		ui = Scene.Make<UI_all>();
 		Host.Frame();

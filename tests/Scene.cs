@@ -1,10 +1,35 @@
 // Test helper: builds objects as a scene holds them, each inspector reference filled with an object of its own.
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 
 public static class Scene
 {
+	static Dictionary<FieldInfo, object> statics;
+
+	// A new game: the engine reset, and every static of the game's classes back to its first value,
+	// whatever an earlier test left in it.
+	public static void Reset()
+	{
+		Host.Reset();
+		if (statics == null)
+		{
+			statics = new Dictionary<FieldInfo, object>();
+			foreach (Type t in typeof(Game).Assembly.GetTypes())
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.DeclaredOnly))
+					if (!f.IsLiteral && !f.IsInitOnly)
+						statics[f] = Copy(f.GetValue(null));
+		}
+		foreach (KeyValuePair<FieldInfo, object> p in statics)
+			p.Key.SetValue(null, Copy(p.Value));
+	}
+
+	static object Copy(object value)
+	{
+		return value is Array a ? a.Clone() : value;
+	}
+
 	static readonly MethodInfo AddComponent = typeof(GameObject).GetMethod("AddComponent");
 
 	public static Component Add(GameObject go, Type type)

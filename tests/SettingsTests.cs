@@ -7,7 +7,7 @@ public class SettingsTests
 
 	public SettingsTests()
 	{
-		Host.Reset();
+		Scene.Reset();
 		Game.Scene_Num = 0;
 		Game.Vip_timer = 0;
 		UI_all.Panel_ReNameWarrior_on = UI_all.Panel_Study_on = UI_all.Panel_Ads_on = false;

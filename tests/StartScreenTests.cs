@@ -7,7 +7,7 @@ public class StartScreenTests
 {
 	static (Scene_Start start, GameObject skip) BuildStartScreen()
 	{
-		Host.Reset();
+		Scene.Reset();
 		Scene_Start start = new GameObject("Scene_Start").AddComponent<Scene_Start>();
 		start.label_toNext = new GameObject("label_toNext").AddComponent<UILabel>();
 		GameObject skip = new GameObject("Button_Skip");

@@ -10,7 +10,7 @@ public class StoreTests
 	// The store page with its six pack buttons, in the third world (two countries conquered).
 	public StoreTests()
 	{
-		Host.Reset();
+		Scene.Reset();
 		Game.Scene_Num = 0;
 		Game.Vip_timer = 0;
 		AppStore.buying = AppStore.BuySuccess = AppStore.GoOnFail_on = AppStore.ReStore = AppStore.CheckNet_on = false;

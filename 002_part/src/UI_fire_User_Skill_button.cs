@@ -461,7 +461,6 @@ public class UI_fire_User_Skill_button : MonoBehaviour
 						UI_say.Say(Game.Color_White
 						           +PlayerPrefs.GetString("Warrior_P"+TagID+"_Name",string.Empty)
 						           +Game.Color_Green+" 恢复 "+Hp_temp+"生命值");
-						Game.GameReTurn_All();
 					}
 					break;
 				case 5://mp
@@ -476,7 +475,6 @@ public class UI_fire_User_Skill_button : MonoBehaviour
 						UI_say.Say(Game.Color_White
 						           +PlayerPrefs.GetString("Warrior_P"+TagID+"_Name",string.Empty)
 						           +Game.Color_Blue+"恢复 "+Hp_temp+"魔法值");
-						Game.GameReTurn_All();
 					}
 					break;
 				case 6://state
