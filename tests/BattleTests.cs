@@ -431,4 +431,43 @@ public class BattleTests : IDisposable
 		Host.Frame();
 		Assert.NotNull(EnemyAt(Game.Npc_1_Csys));
 	}
+
+	// Each guardian's on-hit debuff is the one its contract tooltip names: 4 drain, 5 armour break, 6 weapon break.
+	[Theory]
+	[InlineData(5, 4)]
+	[InlineData(6, 5)]
+	[InlineData(7, 6)]
+	public void GuardiansOnHitDebuffIsTheirOwn(int floor, int buff)
+	{
+		PlayerPrefs.SetInt("Warrior_P" + (floor - 1) + "_ContractSkill_0_lv", 100);
+		Game.Halo_NpcBuff_HpUp = 1000000;
+		StartBattle(1, floor);
+		Assert.True(Host.RunUntil(() => Game.Warrior_Hit_buff != 0, 500));
+		Assert.Equal(buff, Game.Warrior_Hit_buff);
+	}
+
+	// Skill 2 of the fifth and sixth guardians hits two targets, as its tooltip says.
+	[Theory]
+	[InlineData(6)]
+	[InlineData(7)]
+	public void SkillTwoHitsTheSecondTargetToo(int floor)
+	{
+		Game.Halo_NpcBuff_HpUp = 1000000;
+		StartBattle(2, floor);
+		UI_fire_User_Skill_button skill = Build<UI_fire_User_Skill_button>(b => { b.Num = 2; b.gameObject.AddComponent<UIButton>(); });
+		Host.Frames(60);
+		Assert.True(Host.Click(skill.gameObject));
+		Vector3 second = Game.Tag2_Csys;
+		Assert.NotEqual(Game.Tag1_Csys, second);
+		Assert.True(Host.RunUntil(() => Host.Objects.Any(o => o.name == "Hit_obj(Clone)" && o.tag == Game.Warrior_HitTag
+			&& o.transform.position == second), 100));
+	}
+
+	[Fact]
+	public void FirstGuardiansSkillSixFollowsItsSiblings()
+	{
+		StartBattle();
+		long sk6 = (long)(PlayerPrefs.GetInt("Warrior_P1_Matk") * (2.4f + PlayerPrefs.GetInt("Warrior_P1_Skill_3_lv") * 0.24f) / 3);
+		Assert.Contains(Game.Color_Yellow + sk6 + Game.Color_Grey, PlayerPrefs.GetString("Warrior_P1_Skill_6_tip"));
+	}
 }
