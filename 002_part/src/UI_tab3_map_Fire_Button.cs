@@ -60,6 +60,7 @@ public class UI_tab3_map_Fire_Button : MonoBehaviour {
     {
         if (Can_Fire)
         {
+            Game.YZ_Tili--;
             Game.Scene_Num = 9;
             Game.Scene_ToNext = true;
             Game.GameReTurn_All();
