@@ -65,12 +65,13 @@ public class Game : MonoBehaviour {
 
 	/// <summary>
 	/// Highest country reached: country 1, and each country after one whose Country_Conquer_ key is
-	/// set, as the expedition maps unlock (UI_tab3_map_Button).
+	/// set by winning its expedition war (UI_fire_War), as the expedition maps unlock
+	/// (UI_tab3_map_Button); at most the 13 countries.
 	/// </summary>
 	public static int World_Max {
 		get {
 			int n = 1;
-			while (PlayerPrefs.GetInt("Country_Conquer_" + n, 0) > 0) n++;
+			while (n < 13 && PlayerPrefs.GetInt("Country_Conquer_" + n, 0) > 0) n++;
 			return n;
 		}
 	}

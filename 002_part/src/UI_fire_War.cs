@@ -455,6 +455,7 @@ public class UI_fire_War : MonoBehaviour
 			if(Victory_on == true && ToNext_on == false)
 			{
 				UI_say.Say(Game.Color_Yellow+"你赢了");
+				PlayerPrefs.SetInt("Country_Conquer_"+UI_tab3.Map_Num,1);
 				if(Game.Souling == false)
 				{	
 					// Payout grows with enemy level and rebirth count, each adding a third of the
