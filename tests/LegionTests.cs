@@ -292,4 +292,96 @@ public class LegionTests
 		Assert.Equal(1, Game.World_Max);
 		Assert.True(Host.RunUntil(() => Game.Scene_Num == 0, 150));
 	}
+
+	// ---- the world map (tab 5) ----
+
+	// Four countries of 100 heroes each; countries 1 and 2 are conquered, so 3 is reached and 4 not.
+	static void Countries()
+	{
+		for (int i = 1; i <= 4; i++)
+		{
+			PlayerPrefs.SetString("Country_Name_" + i, "国" + i);
+			PlayerPrefs.SetInt("Country_HeroMax_" + i, 100);
+		}
+		PlayerPrefs.SetInt("Country_Conquer_1", 1);
+		PlayerPrefs.SetInt("Country_Conquer_2", 1);
+		PlayerPrefs.SetInt("Country_Hero_2", 0);
+	}
+
+	[Fact]
+	public void WorldMapInspectsChoosesAndResetsCountries()
+	{
+		Countries();
+		PlayerPrefs.SetInt("Soul", 5000);
+		UI_all ui = Make<UI_all>();
+		UI_dk_WorldTip tip = Make<UI_dk_WorldTip>(null, ui.Panel_WorldTip);
+		UI_dk_WorldTip_button choose = Button<UI_dk_WorldTip_button>(null, ui.Panel_WorldTip);
+		UI_dk_WorldTipRelife_button reset = Button<UI_dk_WorldTipRelife_button>(null, ui.Panel_WorldTipRelife);
+		UI_tab5_Lan[] rows = new UI_tab5_Lan[5];
+		UI_tab5_Lan_Button[] open = new UI_tab5_Lan_Button[5];
+		for (int i = 1; i <= 4; i++)
+		{
+			int n = i;
+			rows[i] = Make<UI_tab5_Lan>(c => c.Num = n);
+			open[i] = Make<UI_tab5_Lan_Button>(c => c.Num = n);
+		}
+		Host.Frame();
+		UI_all.Bottom_Tab_ID = 5;
+		Host.Frame();
+		Assert.Equal(Game.Color_Grey + "剩余 " + Game.Color_Yellow + "100" + Game.Color_Grey + " 勇者", rows[3].label_hero.text);
+		Assert.Equal(Game.Color_Yellow + "已征服", rows[2].label_hero.text);
+
+		Host.Click(open[3].gameObject);
+		Host.Frames(2);
+		Assert.True(ui.Panel_WorldTip.gameObject.activeSelf);
+		Assert.StartsWith(Game.Color_White + "国家：" + Game.Color_Yellow + "国3", tip.label_tip.text);
+		Assert.Contains("未征服", tip.label_tip.text);
+		Assert.Equal(Game.Color_Green + "选择", choose.label_text.text);
+		Host.Click(choose.gameObject);
+		Host.Frames(2);
+		Assert.Equal(3, Game.World_Num);
+		Assert.Equal(3, PlayerPrefs.GetInt("World_Num"));
+		Assert.Equal("迎战中", tip.label_user_tip.text);
+		Assert.False(Enabled(choose));
+
+		Host.Click(open[4].gameObject);
+		Host.Frames(2);
+		Assert.Equal(Game.Color_Grey + "未达到", choose.label_text.text);
+		Assert.False(Host.Click(choose.gameObject));
+
+		Host.Click(open[2].gameObject);
+		Host.Frames(2);
+		Assert.Contains("已征服", tip.label_tip.text);
+		Assert.Equal(Game.Color_Yellow + "重置国家", choose.label_text.text);
+		Host.Click(choose.gameObject);
+		Host.Frames(2);
+		Assert.False(ui.Panel_WorldTip.gameObject.activeSelf);
+		Assert.True(ui.Panel_WorldTipRelife.gameObject.activeSelf);
+		Assert.EndsWith("5000" + Game.Color_White + "/4000 灵魂", reset.label_tip.text);
+		Host.Click(reset.gameObject);
+		Host.Frames(60);
+		Assert.Equal(1000, PlayerPrefs.GetInt("Soul"));
+		Assert.Equal("重置国家成功 ", UI_all.Panel_3JDK_Tip_Text);
+		Assert.False(ui.Panel_WorldTipRelife.gameObject.activeSelf);
+		Assert.Equal(Game.Color_Yellow + "Lv.1 " + Game.Color_White + "国2", rows[2].label_name.text);
+		Assert.Equal(Game.Color_Grey + "剩余 " + Game.Color_Yellow + "100" + Game.Color_Grey + " 勇者", rows[2].label_hero.text);
+	}
+
+	[Fact]
+	public void CountryResetRefusedWithoutSoul()
+	{
+		Countries();
+		PlayerPrefs.SetInt("Country_Relife_2", 1);
+		PlayerPrefs.SetInt("Soul", 4799);
+		UI_dk_WorldTipRelife_button reset = Button<UI_dk_WorldTipRelife_button>();
+		UI_all.WorldTip_ID = 2;
+		UI_all.Panel_WorldTipRelife_on = true;
+		Host.Frames(15);
+		Assert.EndsWith("4799" + Game.Color_White + "/4800 灵魂", reset.label_tip.text);
+		Host.Click(reset.gameObject);
+		Assert.Equal("缺少灵魂", UI_all.Panel_3JDK_Tip_Text);
+		Assert.Equal(4799, PlayerPrefs.GetInt("Soul"));
+		Assert.Equal(0, PlayerPrefs.GetInt("Country_Hero_2"));
+		Assert.Equal(1, PlayerPrefs.GetInt("Country_Relife_2"));
+	}
 }
