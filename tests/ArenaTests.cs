@@ -13,7 +13,7 @@ public class ArenaTests
 	// three health potions.
 	public ArenaTests()
 	{
-		Host.Reset();
+		Scene.Reset();
 		Game.Scene_Num = 0;
 		UI_fire_Cy.button_on = false;
 		UI_all.Panel_BRINOVO_Tip_Text = string.Empty;

@@ -6,7 +6,7 @@ public class LegionTests
 {
 	public LegionTests()
 	{
-		Host.Reset();
+		Scene.Reset();
 		Game.Scene_Num = 0;
 		Game.Souling = false;
 		Game.World_Num = 1;
@@ -295,14 +295,10 @@ public class LegionTests
 
 	// ---- the world map (tab 5) ----
 
-	// Four countries of 100 heroes each; countries 1 and 2 are conquered, so 3 is reached and 4 not.
+	// The countries as the game ships them (10 heroes each); countries 1 and 2 are conquered, so 3 is reached and 4 not.
 	static void Countries()
 	{
-		for (int i = 1; i <= 4; i++)
-		{
-			PlayerPrefs.SetString("Country_Name_" + i, "国" + i);
-			PlayerPrefs.SetInt("Country_HeroMax_" + i, 100);
-		}
+		Make<Game>();
 		PlayerPrefs.SetInt("Country_Conquer_1", 1);
 		PlayerPrefs.SetInt("Country_Conquer_2", 1);
 		PlayerPrefs.SetInt("Country_Hero_2", 0);
@@ -328,13 +324,13 @@ public class LegionTests
 		Host.Frame();
 		UI_all.Bottom_Tab_ID = 5;
 		Host.Frame();
-		Assert.Equal(Game.Color_Grey + "剩余 " + Game.Color_Yellow + "100" + Game.Color_Grey + " 勇者", rows[3].label_hero.text);
+		Assert.Equal(Game.Color_Grey + "剩余 " + Game.Color_Yellow + "10" + Game.Color_Grey + " 勇者", rows[3].label_hero.text);
 		Assert.Equal(Game.Color_Yellow + "已征服", rows[2].label_hero.text);
 
 		Host.Click(open[3].gameObject);
 		Host.Frames(2);
 		Assert.True(ui.Panel_WorldTip.gameObject.activeSelf);
-		Assert.StartsWith(Game.Color_White + "国家：" + Game.Color_Yellow + "国3", tip.label_tip.text);
+		Assert.StartsWith(Game.Color_White + "国家：" + Game.Color_Yellow + "国家3", tip.label_tip.text);
 		Assert.Contains("未征服", tip.label_tip.text);
 		Assert.Equal(Game.Color_Green + "选择", choose.label_text.text);
 		Host.Click(choose.gameObject);
@@ -363,8 +359,8 @@ public class LegionTests
 		Assert.Equal(1000, PlayerPrefs.GetInt("Soul"));
 		Assert.Equal("重置国家成功 ", UI_all.Panel_3JDK_Tip_Text);
 		Assert.False(ui.Panel_WorldTipRelife.gameObject.activeSelf);
-		Assert.Equal(Game.Color_Yellow + "Lv.1 " + Game.Color_White + "国2", rows[2].label_name.text);
-		Assert.Equal(Game.Color_Grey + "剩余 " + Game.Color_Yellow + "100" + Game.Color_Grey + " 勇者", rows[2].label_hero.text);
+		Assert.Equal(Game.Color_Yellow + "Lv.1 " + Game.Color_White + "国家2", rows[2].label_name.text);
+		Assert.Equal(Game.Color_Grey + "剩余 " + Game.Color_Yellow + "10" + Game.Color_Grey + " 勇者", rows[2].label_hero.text);
 	}
 
 	[Fact]

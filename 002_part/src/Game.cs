@@ -154,6 +154,14 @@ public class Game : MonoBehaviour {
 		Scene_P6_ReTurnTimer = PlayerPrefs.GetFloat("Scene_P6_ReTurnTimer", 0);
 		// The prize is not saved, so each start draws one.
 		CY_ItemsReTurn();
+		//13个国家的资料 (名称、介绍、勇者数), 首次启动写入
+		for (int n = 1; n <= 13; n++) {
+			if (PlayerPrefs.GetString("Country_Name_" + n, string.Empty) == string.Empty) {
+				PlayerPrefs.SetString("Country_Name_" + n, "国家" + n);
+				PlayerPrefs.SetString("Country_Tip_" + n, "第" + n + "个国家");
+				PlayerPrefs.SetInt("Country_HeroMax_" + n, 10);
+			}
+		}
 	}
 
 	void Update() {
