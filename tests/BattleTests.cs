@@ -423,6 +423,7 @@ public class BattleTests : IDisposable
 		Assert.Equal(5 + (int)(4 * (lv / 10f) * slv), PlayerPrefs.GetInt("Gold"));
 		Assert.Equal(1 + (int)(lv * slv / 100f), PlayerPrefs.GetInt("Soul"));
 		Assert.Equal(1, PlayerPrefs.GetInt("HeroSoul_" + slv));
+		Assert.Equal(9, PlayerPrefs.GetInt("Country_Hero_1"));
 
 		// The body goes after 2 s and the next enemy comes to the freed slot.
 		Host.Frames(101);

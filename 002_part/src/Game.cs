@@ -296,10 +296,12 @@ public class Game : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// One hero soul of the slain enemy's rank (1..4) for the totem.
+	/// One hero soul of the slain enemy's rank (1..4) for the totem; the chosen country has one hero
+	/// fewer (at 0 the world map shows it conquered).
 	/// </summary>
 	public static void GetHeroSoul(int Slv) {
 		PlayerPrefs.SetInt("HeroSoul_" + Slv, PlayerPrefs.GetInt("HeroSoul_" + Slv, 0) + 1);
+		PlayerPrefs.SetInt("Country_Hero_" + World_Num, Mathf.Clamp(PlayerPrefs.GetInt("Country_Hero_" + World_Num, PlayerPrefs.GetInt("Country_HeroMax_" + World_Num, 0)) - 1, 0, 999999999));
 	}
 
 	/// <summary>
