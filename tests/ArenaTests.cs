@@ -19,17 +19,17 @@ public class ArenaTests
 		UI_all.Panel_BRINOVO_Tip_Text = string.Empty;
 		GameObject number = new GameObject("DamageValue");
 		number.AddComponent<TextMesh>();
-		Make<Game_DamageValue>(c => c.DamageValue_obj = number);
-		Make<Game>();
-		Make<Game_Items>();
-		tab = Make<UI_tab4>();
-		fire = Make<UI_tab4_map_Fire_Button>(c => c.gameObject.AddComponent<UIButton>());
-		Make<CY_War>();
-		hud = Make<UI_fire_Cy>();
+		Scene.Make<Game_DamageValue>(c => c.DamageValue_obj = number);
+		Scene.Make<Game>();
+		Scene.Make<Game_Items>();
+		tab = Scene.Make<UI_tab4>();
+		fire = Scene.Make<UI_tab4_map_Fire_Button>(c => c.gameObject.AddComponent<UIButton>());
+		Scene.Make<CY_War>();
+		hud = Scene.Make<UI_fire_Cy>();
 		for (int i = 1; i <= 3; i++)
 		{
 			int n = i;
-			skills[i] = Make<UI_CY_Skill_button>(c => { c.Num = n; c.gameObject.AddComponent<UIButton>(); });
+			skills[i] = Scene.Make<UI_CY_Skill_button>(c => { c.Num = n; c.gameObject.AddComponent<UIButton>(); });
 		}
 		Host.Frame();
 		Game.CY_ItemsID = 0;
@@ -38,18 +38,6 @@ public class ArenaTests
 		UI_all.Bottom_Tab_ID = 4;
 		Game.GameReTurn_All();
 		Host.Frame();
-	}
-
-	static T Make<T>(Action<T> set = null) where T : Component, new()
-	{
-		GameObject go = new GameObject(typeof(T).Name);
-		go.SetActive(false);
-		T c = go.AddComponent<T>();
-		if (set != null)
-			set(c);
-		Scene.Wire(c);
-		go.SetActive(true);
-		return c;
 	}
 
 	// Plays rounds until the duel ends, each time picking the skill that beats (or loses to) the

@@ -27,7 +27,8 @@ public class ArtifactTests
 	{
 		GameObject holder = new GameObject("prefabs");
 		holder.SetActive(false);
-		UI_dk_Artifact_lan row = Scene.Make<UI_dk_Artifact_lan>("Artifact_lan");
+		UI_dk_Artifact_lan row = Scene.Make<UI_dk_Artifact_lan>();
+		row.gameObject.name = "Artifact_lan";
 		row.transform.SetParent(holder.transform);
 		foreach (Component c in new Component[] { row.Icon, row.Label_name, row.Label_tip, row.Button_LvUp, row.Button_SlvUp })
 			c.transform.SetParent(row.transform);

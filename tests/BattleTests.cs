@@ -25,7 +25,7 @@ public class BattleTests : IDisposable
 		prefabs = new GameObject("prefabs");
 		prefabs.SetActive(false);
 		Scene.Make<Game>();
-		Build<Game_DamageValue>(d => d.DamageValue_obj = Prefab("DamageValue", typeof(TextMesh)));
+		Scene.Make<Game_DamageValue>(d => d.DamageValue_obj = Prefab("DamageValue", typeof(TextMesh)));
 		Scene.Make<Game_Effect>();
 	}
 
@@ -35,18 +35,6 @@ public class BattleTests : IDisposable
 		Game.Scene_Num = 0;
 		Game.Dead_on = false;
 		UI_all.Bottom_Tab_ID = 1;
-	}
-
-	// An object carrying T whose fields set() fills first; the other empty inspector fields as Scene.Make.
-	static T Build<T>(Action<T> set) where T : Component, new()
-	{
-		GameObject go = new GameObject(typeof(T).Name);
-		go.SetActive(false);
-		T c = go.AddComponent<T>();
-		set(c);
-		Scene.Wire(c);
-		go.SetActive(true);
-		return c;
 	}
 
 	GameObject Prefab(string name, params Type[] components)
@@ -110,7 +98,7 @@ public class BattleTests : IDisposable
 	// adventurers); in hard mode also the six elites, five heroes and the dragon.
 	Npc_on SpawnPoint(int slot, params int[] types)
 	{
-		Npc_on on = Build<Npc_on>(o => {
+		Npc_on on = Scene.Make<Npc_on>(o => {
 			o.Csys_ID = slot;
 			o.Npc_ordinary = types.Select(NpcPrefab<Npc_ordinary>).ToArray();
 			o.Npc_ordinaryAdventurer = o.Npc_elite = o.Npc_hero = new GameObject[0];
@@ -200,9 +188,9 @@ public class BattleTests : IDisposable
 		for (int n = 1; n <= 3; n++)
 		{
 			int num = n;
-			maps[n - 1] = Build<UI_tab2_map_Button>(b => { b.Num = num; b.gameObject.AddComponent<UIButton>(); });
+			maps[n - 1] = Scene.Make<UI_tab2_map_Button>(b => { b.Num = num; b.gameObject.AddComponent<UIButton>(); });
 		}
-		UI_tab2_map_Fire_Button fire = Build<UI_tab2_map_Fire_Button>(b => b.gameObject.AddComponent<UIButton>());
+		UI_tab2_map_Fire_Button fire = Scene.Make<UI_tab2_map_Fire_Button>(b => b.gameObject.AddComponent<UIButton>());
 		Host.Frames(11);
 		Assert.Equal("UI_tab3_tip_green", maps[1].sprite_tip.spriteName);
 		Assert.Equal("UI_tab3_tip_grey", maps[2].sprite_tip.spriteName);
@@ -230,8 +218,8 @@ public class BattleTests : IDisposable
 	[Fact]
 	public void HardModeNeedsAnEpicFragmentAndSlidesTheButtons()
 	{
-		UI_tab2_map_Pattern_Button on = Build<UI_tab2_map_Pattern_Button>(b => { b.Num = 0; b.gameObject.AddComponent<TweenPosition>(); });
-		UI_tab2_map_Pattern_Button off = Build<UI_tab2_map_Pattern_Button>(b => { b.Num = 1; b.gameObject.AddComponent<TweenPosition>(); });
+		UI_tab2_map_Pattern_Button on = Scene.Make<UI_tab2_map_Pattern_Button>(b => { b.Num = 0; b.gameObject.AddComponent<TweenPosition>(); });
+		UI_tab2_map_Pattern_Button off = Scene.Make<UI_tab2_map_Pattern_Button>(b => { b.Num = 1; b.gameObject.AddComponent<TweenPosition>(); });
 		UI_all.Panel_3JDK_Tip_on = false;
 		Host.Click(on.gameObject);
 		Assert.False(Game.Helling);
@@ -308,7 +296,7 @@ public class BattleTests : IDisposable
 	{
 		Game.Halo_NpcBuff_HpUp = 1000000;
 		StartBattle(2);
-		UI_fire_NpcTagButton tag2 = Build<UI_fire_NpcTagButton>(b => { b.Num = 2; b.gameObject.AddComponent<UIButton>(); });
+		UI_fire_NpcTagButton tag2 = Scene.Make<UI_fire_NpcTagButton>(b => { b.Num = 2; b.gameObject.AddComponent<UIButton>(); });
 		Host.Frame();
 		Assert.True(Host.Click(tag2.gameObject));
 		Assert.Equal(2, Game.Tag1_Num);
@@ -348,7 +336,7 @@ public class BattleTests : IDisposable
 		Game.Halo_NpcBuff_HpUp = 1000000;
 		StartBattle(1, floor);
 		string key = "Warrior_P" + (floor - 1);
-		UI_fire_User_Skill_button skill = Build<UI_fire_User_Skill_button>(b => { b.Num = 1; b.gameObject.AddComponent<UIButton>(); });
+		UI_fire_User_Skill_button skill = Scene.Make<UI_fire_User_Skill_button>(b => { b.Num = 1; b.gameObject.AddComponent<UIButton>(); });
 		Host.Frames(60);
 		Assert.True(Host.Click(skill.gameObject));
 		Host.Frames(50);
@@ -366,7 +354,7 @@ public class BattleTests : IDisposable
 	{
 		Game.Halo_NpcBuff_HpUp = 1000000;
 		StartBattle();
-		UI_fire_User_Skill_button skill = Build<UI_fire_User_Skill_button>(b => { b.Num = 1; b.gameObject.AddComponent<UIButton>(); });
+		UI_fire_User_Skill_button skill = Scene.Make<UI_fire_User_Skill_button>(b => { b.Num = 1; b.gameObject.AddComponent<UIButton>(); });
 		Host.Frames(60);
 		int mp = PlayerPrefs.GetInt("Warrior_P1_Mp");
 		int cost = PlayerPrefs.GetInt("Warrior_P1_Skill_1_Mp");
@@ -455,7 +443,7 @@ public class BattleTests : IDisposable
 	{
 		Game.Halo_NpcBuff_HpUp = 1000000;
 		StartBattle(2, floor);
-		UI_fire_User_Skill_button skill = Build<UI_fire_User_Skill_button>(b => { b.Num = 2; b.gameObject.AddComponent<UIButton>(); });
+		UI_fire_User_Skill_button skill = Scene.Make<UI_fire_User_Skill_button>(b => { b.Num = 2; b.gameObject.AddComponent<UIButton>(); });
 		Host.Frames(60);
 		Assert.True(Host.Click(skill.gameObject));
 		Vector3 second = Game.Tag2_Csys;

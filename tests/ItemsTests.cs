@@ -20,26 +20,18 @@ public class ItemsTests
 		UI_dk_UseItems.Use_on = false;
 		ui = Scene.Make<UI_all>();
 		Scene.Make<Game_Items>();
-		buyDialog = In<UI_dk_BuyItems>(ui.Panel_BuyItems);
-		buy = In<UI_dk_BuyItems_button>(ui.Panel_BuyItems);
-		buyMinus = In<UI_dk_BuyItems_button>(ui.Panel_BuyItems);
+		buyDialog = Scene.Make<UI_dk_BuyItems>(null, ui.Panel_BuyItems);
+		buy = Scene.Make<UI_dk_BuyItems_button>(null, ui.Panel_BuyItems);
+		buyMinus = Scene.Make<UI_dk_BuyItems_button>(null, ui.Panel_BuyItems);
 		buyMinus.Num = 1;
-		buyPlus = In<UI_dk_BuyItems_button>(ui.Panel_BuyItems);
+		buyPlus = Scene.Make<UI_dk_BuyItems_button>(null, ui.Panel_BuyItems);
 		buyPlus.Num = 2;
-		useDialog = In<UI_dk_UseItems>(ui.Panel_UseItems);
-		use = In<UI_dk_UseItems_button>(ui.Panel_UseItems);
-		usePlus = In<UI_dk_UseItems_button>(ui.Panel_UseItems);
+		useDialog = Scene.Make<UI_dk_UseItems>(null, ui.Panel_UseItems);
+		use = Scene.Make<UI_dk_UseItems_button>(null, ui.Panel_UseItems);
+		usePlus = Scene.Make<UI_dk_UseItems_button>(null, ui.Panel_UseItems);
 		usePlus.Num = 2;
 		Game.GameReTurn_All();
 		Host.Frame();
-	}
-
-	// A component on an object of its own inside panel, as the scene holds the dialogs and their buttons.
-	static T In<T>(Component panel) where T : Component, new()
-	{
-		T c = Scene.Make<T>();
-		c.transform.SetParent(panel.transform);
-		return c;
 	}
 
 	// The settings tab's item slot opens the buy dialog.

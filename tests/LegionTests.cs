@@ -20,23 +20,9 @@ public class LegionTests
 	}
 
 	// An object with T as a scene holds it: set runs before the empty inspector fields are filled.
-	static T Make<T>(Action<T> set = null, Component parent = null) where T : Component, new()
-	{
-		GameObject go = new GameObject(typeof(T).Name);
-		go.SetActive(false);
-		T c = go.AddComponent<T>();
-		if (set != null)
-			set(c);
-		Scene.Wire(c);
-		if (parent != null)
-			go.transform.SetParent(parent.transform);
-		go.SetActive(true);
-		return c;
-	}
-
 	static T Button<T>(Action<T> set = null, Component parent = null) where T : Component, new()
 	{
-		return Make<T>(c => { c.gameObject.AddComponent<UIButton>(); if (set != null) set(c); }, parent);
+		return Scene.Make<T>(c => { c.gameObject.AddComponent<UIButton>(); if (set != null) set(c); }, parent);
 	}
 
 	static bool Enabled(Component c) { return c.GetComponent<UIButton>().isEnabled; }
@@ -48,10 +34,10 @@ public class LegionTests
 	{
 		PlayerPrefs.SetInt("SkeletonWarrior_Lv", 3);
 		PlayerPrefs.SetInt("Gold", 30000);
-		UI_all ui = Make<UI_all>();
-		Make<Legion>();
-		UI_dk_Legion_lan row = Make<UI_dk_Legion_lan>(c => c.Num = 1, ui.Panel_Legion);
-		UI_dk_Legion_lan_button raise = Make<UI_dk_Legion_lan_button>(c => { c.Num = 1; c.Type = 1; }, ui.Panel_Legion);
+		UI_all ui = Scene.Make<UI_all>();
+		Scene.Make<Legion>();
+		UI_dk_Legion_lan row = Scene.Make<UI_dk_Legion_lan>(c => c.Num = 1, ui.Panel_Legion);
+		UI_dk_Legion_lan_button raise = Scene.Make<UI_dk_Legion_lan_button>(c => { c.Num = 1; c.Type = 1; }, ui.Panel_Legion);
 		UI_dk_LegionLvUp_button lvUp = Button<UI_dk_LegionLvUp_button>(null, ui.Panel_LegionLvUp);
 		UI_dk_Open open = Button<UI_dk_Open>(c => c.Open_Panel_ID = 11);
 		Host.Frame();
@@ -87,9 +73,9 @@ public class LegionTests
 		PlayerPrefs.SetInt("SkeletonWarrior_Lv", 100);
 		PlayerPrefs.SetInt("Soul", 4999);
 		PlayerPrefs.SetInt("Gold", 999999);
-		Make<Legion>();
-		UI_dk_Legion_lan_button star = Make<UI_dk_Legion_lan_button>(c => { c.Num = 1; c.Type = 0; });
-		UI_dk_Legion_lan_button raise = Make<UI_dk_Legion_lan_button>(c => { c.Num = 1; c.Type = 1; });
+		Scene.Make<Legion>();
+		UI_dk_Legion_lan_button star = Scene.Make<UI_dk_Legion_lan_button>(c => { c.Num = 1; c.Type = 0; });
+		UI_dk_Legion_lan_button raise = Scene.Make<UI_dk_Legion_lan_button>(c => { c.Num = 1; c.Type = 1; });
 		UI_dk_LegionLvUp_button lvUp = Button<UI_dk_LegionLvUp_button>();
 
 		Host.Click(star.gameObject);
@@ -117,12 +103,12 @@ public class LegionTests
 	{
 		PlayerPrefs.SetString("Country_Name_2", "北境");
 		PlayerPrefs.SetInt("Soul", 5000);
-		Make<Game>();
-		UI_tab3 tab = Make<UI_tab3>();
+		Scene.Make<Game>();
+		UI_tab3 tab = Scene.Make<UI_tab3>();
 		UI_tab3_map_Button map1 = Button<UI_tab3_map_Button>(c => c.Num = 1);
 		UI_tab3_map_Button map2 = Button<UI_tab3_map_Button>(c => c.Num = 2);
-		UI_tab3_map_Pattern_Button soulOn = Make<UI_tab3_map_Pattern_Button>(c => { c.Num = 0; c.gameObject.AddComponent<TweenPosition>(); });
-		UI_tab3_map_Pattern_Button soulOff = Make<UI_tab3_map_Pattern_Button>(c => { c.Num = 1; c.gameObject.AddComponent<TweenPosition>(); });
+		UI_tab3_map_Pattern_Button soulOn = Scene.Make<UI_tab3_map_Pattern_Button>(c => { c.Num = 0; c.gameObject.AddComponent<TweenPosition>(); });
+		UI_tab3_map_Pattern_Button soulOff = Scene.Make<UI_tab3_map_Pattern_Button>(c => { c.Num = 1; c.gameObject.AddComponent<TweenPosition>(); });
 		UI_tab3_map_Fire_Button fire = Button<UI_tab3_map_Fire_Button>();
 		UI_all.Bottom_Tab_ID = 3;
 		Host.Frames(15);
@@ -205,15 +191,15 @@ public class LegionTests
 		GameObject number = new GameObject("DamageValue");
 		number.AddComponent<TextMesh>();
 		number.transform.SetParent(prefabs.transform);
-		Make<Game_DamageValue>(c => c.DamageValue_obj = number);
-		Make<Game_Items>();
-		Make<Legion>();
-		Make<YZ_Legion_Npc>();
-		Make<YZ_Base_Apc>(c => Base(c, "Apc", -2.5f));
-		Make<YZ_Base_Npc>(c => Base(c, "Npc", 2.5f));
+		Scene.Make<Game_DamageValue>(c => c.DamageValue_obj = number);
+		Scene.Make<Game_Items>();
+		Scene.Make<Legion>();
+		Scene.Make<YZ_Legion_Npc>();
+		Scene.Make<YZ_Base_Apc>(c => Base(c, "Apc", -2.5f));
+		Scene.Make<YZ_Base_Npc>(c => Base(c, "Npc", 2.5f));
 		GameObject warrior = Unit<YZ_Apc_SkeletonWarrior>("Apc", 1);
 		GameObject guard = Unit<YZ_Npc_Guard>("Npc", -1);
-		UI_fire_War war = Make<UI_fire_War>(c =>
+		UI_fire_War war = Scene.Make<UI_fire_War>(c =>
 		{
 			c.Apc_obj_1 = warrior;
 			c.Npc_Ordinary_obj = c.Npc_Elite_obj = c.Npc_Hero_obj = new GameObject[] { guard };
@@ -298,7 +284,7 @@ public class LegionTests
 	// The countries as the game ships them (10 heroes each); countries 1 and 2 are conquered, so 3 is reached and 4 not.
 	static void Countries()
 	{
-		Make<Game>();
+		Scene.Make<Game>();
 		PlayerPrefs.SetInt("Country_Conquer_1", 1);
 		PlayerPrefs.SetInt("Country_Conquer_2", 1);
 		PlayerPrefs.SetInt("Country_Hero_2", 0);
@@ -309,8 +295,8 @@ public class LegionTests
 	{
 		Countries();
 		PlayerPrefs.SetInt("Soul", 5000);
-		UI_all ui = Make<UI_all>();
-		UI_dk_WorldTip tip = Make<UI_dk_WorldTip>(null, ui.Panel_WorldTip);
+		UI_all ui = Scene.Make<UI_all>();
+		UI_dk_WorldTip tip = Scene.Make<UI_dk_WorldTip>(null, ui.Panel_WorldTip);
 		UI_dk_WorldTip_button choose = Button<UI_dk_WorldTip_button>(null, ui.Panel_WorldTip);
 		UI_dk_WorldTipRelife_button reset = Button<UI_dk_WorldTipRelife_button>(null, ui.Panel_WorldTipRelife);
 		UI_tab5_Lan[] rows = new UI_tab5_Lan[5];
@@ -318,8 +304,8 @@ public class LegionTests
 		for (int i = 1; i <= 4; i++)
 		{
 			int n = i;
-			rows[i] = Make<UI_tab5_Lan>(c => c.Num = n);
-			open[i] = Make<UI_tab5_Lan_Button>(c => c.Num = n);
+			rows[i] = Scene.Make<UI_tab5_Lan>(c => c.Num = n);
+			open[i] = Scene.Make<UI_tab5_Lan_Button>(c => c.Num = n);
 		}
 		Host.Frame();
 		UI_all.Bottom_Tab_ID = 5;

@@ -37,13 +37,18 @@ public static class Scene
 		return (Component)AddComponent.MakeGenericMethod(type).Invoke(go, null);
 	}
 
-	// A new object carrying T, whose empty public fields of engine or NGUI types are filled first.
-	public static T Make<T>(string name = null) where T : Component, new()
+	// A new object carrying T (under parent, if given), whose fields set() fills first and whose other
+	// empty public fields of engine or NGUI types are filled as Wire does.
+	public static T Make<T>(Action<T> set = null, Component parent = null) where T : Component, new()
 	{
-		GameObject go = new GameObject(name ?? typeof(T).Name);
+		GameObject go = new GameObject(typeof(T).Name);
 		go.SetActive(false);
 		T c = go.AddComponent<T>();
+		if (set != null)
+			set(c);
 		Wire(c);
+		if (parent != null)
+			go.transform.SetParent(parent.transform);
 		go.SetActive(true);
 		return c;
 	}
