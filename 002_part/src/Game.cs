@@ -123,11 +123,8 @@ public class Game : MonoBehaviour {
 	/// </summary>
 	public static int CY_ItemsID, CY_ItemsTemp, CY_ItemsTemp_Rate;
 	public static string CY_ItemsName {
-		get { return CY_ItemsID == 10 ? "恶魔契约" : PlayerPrefs.GetString(Items[CY_ItemsID] + "_Name", string.Empty); }
+		get { return CY_ItemsID == 10 ? "恶魔契约" : PlayerPrefs.GetString(Game_Items.Items_ID[CY_ItemsID] + "_Name", string.Empty); }
 	}
-	//道具编号0-9, 与 Game_Items 相同
-	static string[] Items = { "Items_Hp", "Items_Mp", "Items_ReLifeSoul", "Items_EpicFragments", "Items_Crystal", "Items_SoulStone",
-		"Items_ArtifactUp", "Items_WorldTreeFruit", "Items_Exp1", "Items_Exp2" };
 	public static string YZ_ReWard_string = string.Empty, YZ_ReWard_string1 = string.Empty, YZ_ReWard_string2 = string.Empty,
 		YZ_ReWard_string3 = string.Empty, YZ_ReWard_string4 = string.Empty, YZ_ReWard_string5 = string.Empty;
 

@@ -11,7 +11,7 @@ public class Game_Items : MonoBehaviour
 	/// Item id 0..9 as used by YZ_ItemsReWard and Game.CY_ItemsID. Items_Exp1 = 8 and Items_Exp2 = 9
 	/// as in UI_dk_UseItems.
 	/// </summary>
-	static string[] Items_ID = {
+	public static string[] Items_ID = {
 		"Items_Hp",
 		"Items_Mp",
 		"Items_ReLifeSoul",
