@@ -14,9 +14,6 @@ public class AdsTests
 	public AdsTests()
 	{
 		Scene.Reset();
-		Game.Scene_Num = 0;
-		Game.Vip_timer = 0;
-		UnityAdsExample.on = UnityAdsExample.ToTap = TGSDK_obj.on = false;
 		ui = Scene.Make<UI_all>();
 		goldButton = AdButton(1);
 		soulButton = AdButton(2);

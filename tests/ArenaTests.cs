@@ -14,9 +14,6 @@ public class ArenaTests
 	public ArenaTests()
 	{
 		Scene.Reset();
-		Game.Scene_Num = 0;
-		UI_fire_Cy.button_on = false;
-		UI_all.Panel_BRINOVO_Tip_Text = string.Empty;
 		GameObject number = new GameObject("DamageValue");
 		number.AddComponent<TextMesh>();
 		Scene.Make<Game_DamageValue>(c => c.DamageValue_obj = number);

@@ -10,12 +10,6 @@ public class ArtifactTests
 	public ArtifactTests()
 	{
 		Scene.Reset();
-		Game.Scene_Num = 0;
-		UI_all.Panel_Artifact_on = false;
-		Game_Artifact.Tab_num = 1;
-		Game_Artifact.AddButton_temp = 1;
-		Game_Artifact.Open_on = new string('0', 181);
-		Game_Artifact.ReTurn = true;
 		ui = Scene.Make<UI_all>();
 		artifact = Scene.Make<Game_Artifact>();
 		artifact.Artifact_lan = RowTemplate();

@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 
 // The floor battles (scenes 2..7): the guardian Warrior_P1 on floor one against enemies from Npc_on.
-public class BattleTests : IDisposable
+public class BattleTests
 {
 	readonly GameObject prefabs;
 	Warrior_P1 warrior;
@@ -14,27 +14,11 @@ public class BattleTests : IDisposable
 	public BattleTests()
 	{
 		Scene.Reset();
-		Game.Scene_Num = 0;
-		Game.World_Num = 1;
-		Game.Helling = false;
-		Game.Dead_on = false;
-		Game.Tag1_Num = 0;
-		Game.Npc_1_Csys_on = Game.Npc_2_Csys_on = Game.Npc_3_Csys_on = Game.Npc_4_Csys_on = Game.Npc_5_Csys_on = false;
-		Game.Halo_NpcBuff_HpUp = Game.Halo_NpcBuff_AtkUp = 0;
-		UI_fire.Fire_NpcTagName_1 = UI_fire.Fire_NpcTagName_2 = UI_fire.Fire_NpcTagName_3 = UI_fire.Fire_NpcTagName_4 = UI_fire.Fire_NpcTagName_5 = null;
 		prefabs = new GameObject("prefabs");
 		prefabs.SetActive(false);
 		Scene.Make<Game>();
 		Scene.Make<Game_DamageValue>(d => d.DamageValue_obj = Prefab("DamageValue", typeof(TextMesh)));
 		Scene.Make<Game_Effect>();
-	}
-
-	public void Dispose()
-	{
-		Game.Halo_NpcBuff_HpUp = Game.Halo_NpcBuff_AtkUp = 0;
-		Game.Scene_Num = 0;
-		Game.Dead_on = false;
-		UI_all.Bottom_Tab_ID = 1;
 	}
 
 	GameObject Prefab(string name, params Type[] components)
@@ -267,28 +251,20 @@ public class BattleTests : IDisposable
 	{
 		Game.Helling = true;
 		Player.ContractSkill_3_lv = 190;
-		try
+		StartBattle(5);
+		HashSet<string> kinds = new HashSet<string>();
+		for (int i = 0; i < 1500; i++)
 		{
-			StartBattle(5);
-			HashSet<string> kinds = new HashSet<string>();
-			for (int i = 0; i < 1500; i++)
-			{
-				Host.Frame();
-				foreach (GameObject o in Host.Objects)
-					if (o.tag == "Npc" && o.activeInHierarchy)
-						kinds.Add(o.name.Substring(0, o.name.IndexOf('_', 4)));
-			}
-			Assert.Contains("Npc_Elite", kinds);
-			Assert.Contains(kinds, k => k.StartsWith("Npc_Hero"));
-			Assert.All(new[] { UI_fire.Fire_NpcTagName_1, UI_fire.Fire_NpcTagName_2, UI_fire.Fire_NpcTagName_3,
-				UI_fire.Fire_NpcTagName_4, UI_fire.Fire_NpcTagName_5 }, n => Assert.StartsWith("Lv.", n));
-			Assert.True(PlayerPrefs.GetInt("Warrior_P1_Hp") < PlayerPrefs.GetInt("Warrior_P1_HpMax"));
+			Host.Frame();
+			foreach (GameObject o in Host.Objects)
+				if (o.tag == "Npc" && o.activeInHierarchy)
+					kinds.Add(o.name.Substring(0, o.name.IndexOf('_', 4)));
 		}
-		finally
-		{
-			Game.Helling = false;
-			Player.ContractSkill_3_lv = 0;
-		}
+		Assert.Contains("Npc_Elite", kinds);
+		Assert.Contains(kinds, k => k.StartsWith("Npc_Hero"));
+		Assert.All(new[] { UI_fire.Fire_NpcTagName_1, UI_fire.Fire_NpcTagName_2, UI_fire.Fire_NpcTagName_3,
+			UI_fire.Fire_NpcTagName_4, UI_fire.Fire_NpcTagName_5 }, n => Assert.StartsWith("Lv.", n));
+		Assert.True(PlayerPrefs.GetInt("Warrior_P1_Hp") < PlayerPrefs.GetInt("Warrior_P1_HpMax"));
 	}
 
 	[Fact]

@@ -3,28 +3,17 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-public class CharacterTests : IDisposable
+public class CharacterTests
 {
 	readonly UI_all ui;
 
 	public CharacterTests()
 	{
 		Scene.Reset();
-		Game.Scene_Num = 0;
-		Game.WarriorNum = 0;
-		Game.Warrior_on = false;
-		UI_dk_View_User.View_UserItems_on = new string('0', 104);
-		UI_fire_Cy.button_on = false;
-		CY_War.on = false;
 		PlayerPrefs.SetString("Player_Name", "魔王");
 		Player.Name = "魔王";
 		ui = Scene.Make<UI_all>();
 		Host.Frame();
-	}
-
-	public void Dispose()
-	{
-		Game_Artifact.Artifact_Hp = Game_Artifact.Artifact_Atk = Game_Artifact.Artifact_AtkUp = 0;
 	}
 
 	// The character view with its models, action buttons and eight skill and contract rows.

@@ -9,7 +9,6 @@ public class GameTests
 	public GameTests()
 	{
 		Scene.Reset();
-		Game.Scene_Num = 0;
 	}
 
 	[Fact]

@@ -13,15 +13,6 @@ public class HeroBattleTests
 	{
 		Scene.Reset();
 		Game.Scene_Num = 1;
-		Game.Warrior_on = Game.Dead_on = Game.Helling = false;
-		Game.WarriorNum = 0;
-		Game.Tag1_Num = 0;
-		Game.Npc_1_Csys_on = Game.Npc_2_Csys_on = Game.Npc_3_Csys_on = Game.Npc_4_Csys_on = Game.Npc_5_Csys_on = false;
-		Game.Halo_NpcBuff_HpUp = Game.Halo_NpcBuff_AtkUp = Game.Halo_NpcBuff_MatkUp = Game.Halo_NpcBuff_DefUp = Game.Halo_NpcBuff_MdefUp = 0;
-		Game.Player_Atk = Game.Player_Matk = Game.Npc_Atk = Game.Npc_Matk = 0;
-		Game.Player_HitType = Game.Npc_HitType = 0;
-		Player.Skill_1_on = Player.Skill_2_on = Player.Skill_3_on = Player.Hitting = false;
-		UI_fire_User_Skill_button.AutoSkill_on = false;
 		prefabs = new GameObject("prefabs");
 		prefabs.SetActive(false);
 		Scene.Make<Game>();

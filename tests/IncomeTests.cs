@@ -9,11 +9,6 @@ public class IncomeTests
 	public IncomeTests()
 	{
 		Scene.Reset();
-		Game.Scene_Num = 0;
-		Game.Vip_timer = 0;
-		UI_all.Panel_ReNameWarrior_on = UI_all.Panel_Study_on = UI_all.Panel_Ads_on = UI_all.Panel_WorldTree_on = false;
-		UI_tab1.ReTurn = true;
-		UI_tab1.Tab_num = 1;
 		ui = Scene.Make<UI_all>();
 		Game.GameReTurn_All();
 		Host.Frame();

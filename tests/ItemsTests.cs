@@ -12,12 +12,6 @@ public class ItemsTests
 	public ItemsTests()
 	{
 		Scene.Reset();
-		Game.Scene_Num = 0;
-		Game.Vip_timer = 0;
-		UI_all.Panel_BuyItems_on = false;
-		UI_all.Panel_UseItems_on = false;
-		UI_dk_UseItems.UseNum = 1;
-		UI_dk_UseItems.Use_on = false;
 		ui = Scene.Make<UI_all>();
 		Scene.Make<Game_Items>();
 		buyDialog = Scene.Make<UI_dk_BuyItems>(null, ui.Panel_BuyItems);

@@ -7,19 +7,9 @@ public class LegionTests
 	public LegionTests()
 	{
 		Scene.Reset();
-		Game.Scene_Num = 0;
-		Game.Souling = false;
-		Game.World_Num = 1;
-		Game.YZ_Tili = 3;
-		UI_all.Panel_BRINOVO_Tip_on = false;
-		UI_all.Panel_BRINOVO_Tip_Text = string.Empty;
-		UI_all.Panel_LegionLvUp_on = false;
-		UI_all.Panel_WorldTip_on = false;
-		UI_all.Panel_WorldTipRelife_on = false;
-		UI_tab3.Map_Num = 1;
 	}
 
-	// An object with T as a scene holds it: set runs before the empty inspector fields are filled.
+	// An object with T and the UIButton its clicks go through.
 	static T Button<T>(Action<T> set = null, Component parent = null) where T : Component, new()
 	{
 		return Scene.Make<T>(c => { c.gameObject.AddComponent<UIButton>(); if (set != null) set(c); }, parent);

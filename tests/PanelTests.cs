@@ -8,7 +8,6 @@ public class PanelTests
 	public PanelTests()
 	{
 		Scene.Reset();
-		Game.Scene_Num = 0;
 		ui = Scene.Make<UI_all>();
 		Host.Frame();
 	}

@@ -8,9 +8,6 @@ public class SettingsTests
 	public SettingsTests()
 	{
 		Scene.Reset();
-		Game.Scene_Num = 0;
-		Game.Vip_timer = 0;
-		UI_all.Panel_ReNameWarrior_on = UI_all.Panel_Study_on = UI_all.Panel_Ads_on = false;
 		ui = Scene.Make<UI_all>();
 		Game.GameReTurn_All();
 		Host.Frame();

@@ -11,9 +11,6 @@ public class StoreTests
 	public StoreTests()
 	{
 		Scene.Reset();
-		Game.Scene_Num = 0;
-		Game.Vip_timer = 0;
-		AppStore.buying = AppStore.BuySuccess = AppStore.GoOnFail_on = AppStore.ReStore = AppStore.CheckNet_on = false;
 		PhoneStore.NextPaid = false;
 		PlayerPrefs.SetInt("Country_Conquer_1", 1);
 		PlayerPrefs.SetInt("Country_Conquer_2", 1);
@@ -26,7 +23,6 @@ public class StoreTests
 			packs[i] = buttons[i].gameObject.AddComponent<iOS_BuyButton>();
 			packs[i].Num = i;
 		}
-		AppStore_obj.ReTurn = true;
 		Host.Frame();
 	}
 
