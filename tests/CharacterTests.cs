@@ -134,6 +134,14 @@ public class CharacterTests
 		Assert.Equal("1. " + PlayerPrefs.GetString("Warrior_P3_Skill_2_name", ""), row.Label_name.text);
 		Assert.NotEqual("", PlayerPrefs.GetString("Warrior_P3_Skill_2_name", ""));
 		Assert.Equal(PlayerPrefs.GetString("Warrior_P3_Skill_2_tip", ""), row.Label_tip.text);
+
+		// A summoned guardian has no saved level until its first level-up: it is level 1.
+		PlayerPrefs.SetInt("Warrior_P5_Have", 1);
+		PlayerPrefs.SetInt("Warrior_P5_Exp", 400);
+		ClickTab(0);
+		Open(2, 5);
+		Assert.Equal("1", view.label_lv.text);
+		Assert.Equal("400/410", view.label_exp.text);
 	}
 
 	[Fact]

@@ -29,7 +29,7 @@ public class SettingsTests
 	}
 
 	[Fact]
-	public void SpeedButtonGoesToX3OnlyWhilePactRuns()
+	public void SpeedButtonGoesToX3OnlyWhilePactRunsAndBackAfterIt()
 	{
 		UI_button_say speed = Button<UI_button_say>(1);
 		Click(speed);
@@ -41,6 +41,7 @@ public class SettingsTests
 		Click(speed);
 		Click(speed);
 		Assert.Equal("x3", speed.label_text.text);
+		Game.Vip_timer = 0;
 		Click(speed);
 		Assert.Equal(1f, Time.timeScale);
 	}

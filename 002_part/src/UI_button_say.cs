@@ -65,9 +65,7 @@ public class UI_button_say : MonoBehaviour {
                     on = true; Time.timeScale = 3;
                     UI_say.Say(Game.Color_Orange + "行动加速x3");
                 }
-                // A speed of 3 with Vip_timer at 0 or below matches no branch, and the click
-                // leaves the speed unchanged.
-                if (Time.timeScale == 3 && !on && Game.Vip_timer > 0)
+                if (Time.timeScale == 3 && !on)
                 {
                     on = true; Time.timeScale = 1;
                     UI_say.Say(Game.Color_Orange + "行动加速x1");

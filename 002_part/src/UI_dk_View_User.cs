@@ -248,10 +248,11 @@ public class UI_dk_View_User : MonoBehaviour
 					default://恶魔
 		
 						// All guardian stats are read from PlayerPrefs keys of the form
-						// "Warrior_P{ID}_{field}"; a missing key reads as 0 or empty.
+						// "Warrior_P{ID}_{field}"; a missing level reads as 1, any other
+						// missing key as 0 or empty.
 						TagID = UI_all.View_User_ID;
 					
-						TagLv = PlayerPrefs.GetInt("Warrior_P"+TagID+"_Lv", 0);
+						TagLv = PlayerPrefs.GetInt("Warrior_P"+TagID+"_Lv", 1);
 						TagSlv = PlayerPrefs.GetInt("Warrior_P"+TagID+"_Slv", 0);
 						TagHp = PlayerPrefs.GetInt("Warrior_P"+TagID+"_Hp", 0);
 						TagHpMax = PlayerPrefs.GetInt("Warrior_P"+TagID+"_HpMax", 0);
