@@ -169,18 +169,12 @@ public class Game : MonoBehaviour {
 		Libao3_timer = Down(Libao3_timer);
 		Libao4_timer = Down(Libao4_timer);
 		// Attacking a floor sets only the saved key (UI_tab2_map_Fire_Button), so these count from the key.
-		Scene_P1_ReTurnTimer = Down(PlayerPrefs.GetFloat("Scene_P1_ReTurnTimer", 0));
-		Scene_P2_ReTurnTimer = Down(PlayerPrefs.GetFloat("Scene_P2_ReTurnTimer", 0));
-		Scene_P3_ReTurnTimer = Down(PlayerPrefs.GetFloat("Scene_P3_ReTurnTimer", 0));
-		Scene_P4_ReTurnTimer = Down(PlayerPrefs.GetFloat("Scene_P4_ReTurnTimer", 0));
-		Scene_P5_ReTurnTimer = Down(PlayerPrefs.GetFloat("Scene_P5_ReTurnTimer", 0));
-		Scene_P6_ReTurnTimer = Down(PlayerPrefs.GetFloat("Scene_P6_ReTurnTimer", 0));
-		PlayerPrefs.SetFloat("Scene_P1_ReTurnTimer", Scene_P1_ReTurnTimer);
-		PlayerPrefs.SetFloat("Scene_P2_ReTurnTimer", Scene_P2_ReTurnTimer);
-		PlayerPrefs.SetFloat("Scene_P3_ReTurnTimer", Scene_P3_ReTurnTimer);
-		PlayerPrefs.SetFloat("Scene_P4_ReTurnTimer", Scene_P4_ReTurnTimer);
-		PlayerPrefs.SetFloat("Scene_P5_ReTurnTimer", Scene_P5_ReTurnTimer);
-		PlayerPrefs.SetFloat("Scene_P6_ReTurnTimer", Scene_P6_ReTurnTimer);
+		Scene_P1_ReTurnTimer = DownSaved("Scene_P1_ReTurnTimer");
+		Scene_P2_ReTurnTimer = DownSaved("Scene_P2_ReTurnTimer");
+		Scene_P3_ReTurnTimer = DownSaved("Scene_P3_ReTurnTimer");
+		Scene_P4_ReTurnTimer = DownSaved("Scene_P4_ReTurnTimer");
+		Scene_P5_ReTurnTimer = DownSaved("Scene_P5_ReTurnTimer");
+		Scene_P6_ReTurnTimer = DownSaved("Scene_P6_ReTurnTimer");
 		// A won duel sets the timer to 0, which draws the next prize at once.
 		if ((CY_ReTurn_Timer = Down(CY_ReTurn_Timer)) <= 0) {
 			CY_ItemsReTurn();
@@ -212,6 +206,12 @@ public class Game : MonoBehaviour {
 	static float Down(float timer) {
 		timer -= Time.deltaTime;
 		return timer < 0 ? 0 : timer;
+	}
+
+	static float DownSaved(string key) {
+		float timer = Down(PlayerPrefs.GetFloat(key, 0));
+		PlayerPrefs.SetFloat(key, timer);
+		return timer;
 	}
 
 	static bool Csys_on(int Num) {
