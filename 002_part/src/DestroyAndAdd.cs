@@ -31,6 +31,7 @@ public class DestroyAndAdd : MonoBehaviour
 			if ((timer_temp += Time.deltaTime) >= timer) {
 				Instantiate (Obj, transform.position, transform.rotation);
 				Destroy (this.gameObject);
+				enabled = false;
 			}
 
 		}
