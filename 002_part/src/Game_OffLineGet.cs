@@ -101,14 +101,12 @@ public class Game_OffLineGet : MonoBehaviour
             // shown.
             if (Save_year != 0 || Save_mouth != 0 || Save_day != 0 || Save_hour != 0 || Save_min != 0 || Save_sec != 0)
             {
-                // Built from day, hour and minute only; year, month and seconds are left out of
-                // this gap.
-                Timer = day * 24 * 3600 + hour * 3600 + min * 60;
-                SaveTimer = Save_day * 24 * 3600 + Save_hour * 3600 + Save_min * 60;
+                // Built from the full date, hour and minute; seconds are left out of this gap.
+                TimeSpan gap = new DateTime(year, mouth, day, hour, min, 0) - new DateTime(Save_year, Save_mouth, Save_day, Save_hour, Save_min, 0);
                 
-                // One tick per whole 3 minutes away. Example: 90 minutes away is 5400 s, 5400 / 60
-                // / 3 = 30 ticks. Abs makes the gap positive whichever clock is later.
-                Value = (int)(Mathf.Abs((Timer - SaveTimer)) / 60.0f / 3);
+                // One tick per whole 3 minutes away. Example: 90 minutes away is 90 / 3 = 30 ticks.
+                // Abs makes the gap positive whichever clock is later.
+                Value = (int)(Math.Abs(gap.TotalMinutes) / 3);
 
                 // Capped at Value_Max (300 ticks, i.e. 900 minutes away). Value_temp keeps the
                 // capped count for the summary and scene timers, because Value is spent one per
