@@ -404,6 +404,7 @@ public class Npc_Elite : MonoBehaviour
         if (Game.Scene_Num == 0 || Game.Scene_Num == 8 || Game.Scene_Num == 9)
         {
             Destroy_thisObj(0);
+            return;
         }
         //死亡静态对象生成
         if (Hp <= 0 && !Dead)
@@ -1020,10 +1021,9 @@ public class Npc_Elite : MonoBehaviour
                 //Buff触发随机数
                 Buff_temp = Random.Range(0, 1000);
                 // The heal is Npc_HpUp/100 times a random factor of 0.70..1.699. Example: Npc_HpUp
-                // 10000 heals 70 to 169, and always at least 1. It is not capped at Hp_Max here,
-                // and LateUpdate clamps HP only to Game.ValueMax.
+                // 10000 heals 70 to 169, and always at least 1. HP is capped at Hp_Max.
                 long HpUpTemp = (long)Mathf.Clamp((long)(Game.Npc_HpUp / 100f * (0.7f + Buff_temp / 1000f)), 1, Game.ValueMax);
-                Hp += HpUpTemp;
+                Hp = (long)Mathf.Clamp(Hp + HpUpTemp, 0, Hp_Max);
                 Game_DamageValue.DamageValue_on(3, HpUpTemp.ToString(), transform.position);
 
             }
