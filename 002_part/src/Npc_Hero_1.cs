@@ -199,7 +199,7 @@ public class Npc_Hero_1 : MonoBehaviour {
 		case 8:
 		case 9:
 		Destroy_thisObj(0);
-			break;
+			return;
 		}
 		
 		// The Dead flag makes rewards and the death effect run only once. The object is destroyed
@@ -403,7 +403,11 @@ public class Npc_Hero_1 : MonoBehaviour {
 					Skill2_timer2 = 0;
 					Hit_obj.GetComponent<Hit_obj>().Value = (int)(Atk*0.5f);
 					Hit_obj.GetComponent<Hit_obj>().Effect_obj_ID = Effect_obj_ID;
-					switch(Game.Warrior_on)
+					if(Game.Scene_Num != 1)
+					{
+						Instantiate(Hit_obj,Game.FB_1_6_Warrior_Csys,Quaternion.identity);
+					}
+					else switch(Game.Warrior_on)
 					{
 					case false:
 						Instantiate(Hit_obj,Game.FB_0_Player_1_Csys,Quaternion.identity);
@@ -713,9 +717,9 @@ public class Npc_Hero_1 : MonoBehaviour {
 			{
 				Buff_temp = Random.Range(0,1000);
 				// The heal is Npc_HpUp/100 times a factor from 0.7 to 1.699. For example, Npc_HpUp
-				// 1000 heals between 7 and 16, with at least 1.
+				// 1000 heals between 7 and 16, with at least 1. Hp stays within Hp_Max.
 				long Hp_Up=(long)Mathf.Clamp(Game.Npc_HpUp/100f*(0.7f+Buff_temp/1000f),1,Game.ValueMax);
-				Hp = Hp + Hp_Up;
+				Hp = (long)Mathf.Clamp(Hp + Hp_Up, 0, Hp_Max);
 				Game_DamageValue.DamageValue_on(DamageValueType.AddHp,Hp_Up.ToString(),transform.position);
 			}
 		}
