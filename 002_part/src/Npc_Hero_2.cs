@@ -247,8 +247,7 @@ public class Npc_Hero_2 : MonoBehaviour
 	{
 		HitID = GetComponent<Npc_HitID>().HitID;
 
-		// This caps Hp only at ValueMax, not at Hp_Max. Heals received through Npc_HpUp can leave
-		// Hp above Hp_Max, and the HP bar clamps its ratio to 1.
+		// This caps Hp only at ValueMax; the heal and damage paths cap it at Hp_Max.
 		Hp = (long)Mathf.Clamp(Hp, 0, Game.ValueMax);
 
 		// AtkDown_temp and DefDown_temp are set near the end of this method. A debuff started this
@@ -261,7 +260,7 @@ public class Npc_Hero_2 : MonoBehaviour
 		Mdef = Mathf.Clamp((int)((3 + Mdef_temp * Lv * Slv * Slv * Game.Npc_PowerUp_World + Game.Halo_NpcBuff_MdefUp - Game_Artifact.Artifact_NpcMdefDown) * DefDown_temp), 1, 999999999);
 
 		// Scenes 0, 8 and 9 remove the boss at once and clear its slot flag.
-		if (Game.Scene_Num == 0 || Game.Scene_Num == 8 || Game.Scene_Num == 9) { Destroy_thisObj(0); }
+		if (Game.Scene_Num == 0 || Game.Scene_Num == 8 || Game.Scene_Num == 9) { Dead = true; Destroy_thisObj(0); }
 
 		// Dead is set first so that rewards, the drop roll and the death line happen only once,
 		// even though Hp stays at 0 for the next two seconds.
@@ -701,7 +700,7 @@ public class Npc_Hero_2 : MonoBehaviour
 				// The heal is Npc_HpUp/100 times a random factor from 0.700 to 1.699, and at least
 				// 1. The same formula is evaluated again for the popup; it uses the same
 				// Buff_temp, so both show the same number.
-				Hp = Hp + Mathf.Clamp((int)(Game.Npc_HpUp / 100f * (0.700f + Buff_temp / 1000f)), 1, 999999999);
+				Hp = (long)Mathf.Clamp(Hp + Mathf.Clamp((int)(Game.Npc_HpUp / 100f * (0.700f + Buff_temp / 1000f)), 1, 999999999), 0, Hp_Max);
 
 				Game_DamageValue.DamageValue_on(3, Mathf.Clamp((int)(Game.Npc_HpUp / 100f * (0.700f + Buff_temp / 1000f)), 1, 999999999).ToString(), transform.position);
 			}
