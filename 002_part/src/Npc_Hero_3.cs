@@ -266,6 +266,7 @@ public class Npc_Hero_3 : MonoBehaviour {
         if (Game.Scene_Num == 0 || Game.Scene_Num == 8 || Game.Scene_Num == 9)
         {
             Destroy_thisObj(0);
+            return;
         }
 
         // Dead is set first so the rewards and the death effects run only once, even though the
@@ -297,7 +298,7 @@ public class Npc_Hero_3 : MonoBehaviour {
             Destroy_thisObj(2);
         }
 
-        // Hp can go above Hp_Max after a heal, so the bar width is clamped to 0..1.
+        // The bar width is clamped to 0..1.
         Hp_Bar.transform.localScale = new Vector3(Mathf.Clamp((float)Hp / (float)Hp_Max, 0, 1), 1, 1);
         // Publishes this hero's name, icon and health to the UI slot that matches its slot id.
         switch (HitID)
@@ -433,11 +434,15 @@ public class Npc_Hero_3 : MonoBehaviour {
                         Hit_obj.GetComponent<Hit_obj>().Effect_obj_ID = Effect_obj_ID;
                         Instantiate(Hit_Fire_obj1, Hitdian1.transform.position, Hitdian1.transform.rotation);
                         Instantiate(Hit_effect2, Hit_effect2.transform.position, Quaternion.identity); 
-                        if (!Game.Warrior_on)
+                        if (Game.Scene_Num != 1)
+                        {
+                            Instantiate(Hit_obj, Tag_v3, Quaternion.identity);
+                        }
+                        if (Game.Scene_Num == 1 && !Game.Warrior_on)
                         {
                             Instantiate(Hit_obj, Game.FB_0_Player_1_Csys, Quaternion.identity);
 						}
-                        if (Game.Warrior_on)
+                        if (Game.Scene_Num == 1 && Game.Warrior_on)
                         {
                             Instantiate(Hit_obj, Game.FB_0_Warrior_Csys, Quaternion.identity);
                             Instantiate(Hit_obj, Game.FB_0_Player_2_Csys, Quaternion.identity);
@@ -741,8 +746,8 @@ public class Npc_Hero_3 : MonoBehaviour {
                 Buff_temp = Random.Range(0, 1000);
 
                 // Heals Npc_HpUp/100 multiplied by 0.7..1.699, and always at least 1. Example with
-                // Npc_HpUp 1000: 7 to 16 Hp. This heal is not clamped to Hp_Max.
-                Hp += Mathf.Clamp((int)(Game.Npc_HpUp / 100.0f * (0.7f + Buff_temp / 1000.0f)), 1, 999999999);
+                // Npc_HpUp 1000: 7 to 16 Hp. This heal is clamped to Hp_Max.
+                Hp = (long)Mathf.Clamp(Hp + Mathf.Clamp((int)(Game.Npc_HpUp / 100.0f * (0.7f + Buff_temp / 1000.0f)), 1, 999999999), 0, Hp_Max);
                 Game_DamageValue.DamageValue_on(3, Mathf.Clamp((int)(Game.Npc_HpUp / 100.0f * (0.7f + Buff_temp / 1000.0f)), 1, 999999999).ToString(), transform.position);
             }
         }
