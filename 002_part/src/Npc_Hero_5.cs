@@ -272,6 +272,7 @@ public class Npc_Hero_5 : MonoBehaviour {
 		if(Game.Scene_Num == 0 || Game.Scene_Num == 8 || Game.Scene_Num == 9)
 		{
 		Destroy_thisObj(0);
+		return;
 		}
 		
 		// Dead is set first, so rewards, the death line and the artifact roll happen only once
@@ -988,7 +989,7 @@ public class Npc_Hero_5 : MonoBehaviour {
 		Buff_temp = Random.Range(0,1000);
 		// Healing is Npc_HpUp/100 scaled by a random 0.7 to 1.699 and is at least 1. The number
 		// shown is computed from the same roll.
-		Hp += Mathf.Clamp((int)(Game.Npc_HpUp/100f * (0.7f + Buff_temp/1000f)),1,999999999);
+		Hp = (long)Mathf.Clamp((long)(Hp + Mathf.Clamp((int)(Game.Npc_HpUp/100f * (0.7f + Buff_temp/1000f)),1,999999999)),0f,(float)Hp_Max);
 		Game_DamageValue.DamageValue_on(3,""+Mathf.Clamp((int)(Game.Npc_HpUp/100f * (0.7f + Buff_temp/1000f)),1,999999999),transform.position);
 		}
 		
