@@ -282,10 +282,11 @@ public class Npc_Hero_Dragon : MonoBehaviour
         Def = Mathf.Clamp((int)((3 + Def_temp * Lv * Slv * Slv * Game.Npc_PowerUp_World + Game.Halo_NpcBuff_DefUp - Game_Artifact.Artifact_NpcDefDown) * DefDown_temp), 1, 999999999);
         Mdef = Mathf.Clamp((int)((3 + Mdef_temp * Lv * Slv * Slv * Game.Npc_PowerUp_World + Game.Halo_NpcBuff_MdefUp - Game_Artifact.Artifact_NpcMdefDown) * DefDown_temp), 1, 999999999);
 
-        // These scene numbers remove the dragon immediately. This check runs every frame with no
-        // Dead guard.
-        if (Game.Scene_Num == 0 || Game.Scene_Num == 8 || Game.Scene_Num == 9)
+        // These scene numbers remove the dragon immediately. Dead makes this run once and skips
+        // the live-frame work that follows.
+        if ((Game.Scene_Num == 0 || Game.Scene_Num == 8 || Game.Scene_Num == 9) && !Dead)
         {
+            Dead = true;
             Destroy_thisObj(0);
         }
 
@@ -396,7 +397,7 @@ public class Npc_Hero_Dragon : MonoBehaviour
                     case 1:
                         if (!Game.Warrior_on)
                         {
-                            // Tag_v3 is picked here but the spawns below do not read it: with a
+                            // Outside scene 1 the spawn below goes to Tag_v3; in scene 1 with a
                             // warrior, both targets are always hit.
                             Tag_v3 = Game.FB_0_Player_1_Csys;
                         }
@@ -433,11 +434,11 @@ public class Npc_Hero_Dragon : MonoBehaviour
                 Hit_obj.GetComponent<Hit_obj>().Effect_obj_ID = Effect_obj_ID;
                 Instantiate(Hit_Fire_obj, Hitdian.transform.position, Hitdian.transform.rotation);
                 Instantiate(Hit_effect, Hit_effect.transform.position, Quaternion.identity);
-                if (!Game.Warrior_on)
+                if (!Game.Warrior_on || Game.Scene_Num != 1)
                 {
-                    Instantiate(Hit_obj, Game.FB_0_Player_1_Csys, Quaternion.identity);
+                    Instantiate(Hit_obj, Tag_v3, Quaternion.identity);
                 }
-                if (Game.Warrior_on)
+                if (Game.Warrior_on && Game.Scene_Num == 1)
                 {
                     Instantiate(Hit_obj, Game.FB_0_Warrior_Csys, Quaternion.identity);
                     Instantiate(Hit_obj, Game.FB_0_Player_2_Csys, Quaternion.identity);
@@ -742,9 +743,8 @@ public class Npc_Hero_Dragon : MonoBehaviour
             if (other.CompareTag("Npc_HpUp"))
             {
                 Buff_temp = Random.Range(0, 1000);
-                // Heals 0.7 to 1.7 percent of Game.Npc_HpUp, at least 1. HP is not capped at
-                // Hp_Max here, so it can rise above the max until later damage clamps it.
-                Hp = Hp + Mathf.Clamp((int)((Game.Npc_HpUp / 100f) * (0.7f + (float)Buff_temp / 1000f)), 1, 999999999);
+                // Heals 0.7 to 1.7 percent of Game.Npc_HpUp, at least 1, and HP is capped at Hp_Max.
+                Hp = (long)Mathf.Clamp(Hp + Mathf.Clamp((int)((Game.Npc_HpUp / 100f) * (0.7f + (float)Buff_temp / 1000f)), 1, 999999999), 0, Hp_Max);
                 // The heal amount is computed again with the same Buff_temp, so the shown number
                 // matches the heal.
                 Game_DamageValue.DamageValue_on(3, Mathf.Clamp((int)((Game.Npc_HpUp / 100f) * (0.7f + (float)Buff_temp / 1000f)), 1, 999999999).ToString(), transform.position);
