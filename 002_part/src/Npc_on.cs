@@ -53,7 +53,7 @@ public class Npc_on : MonoBehaviour {
              // Each world owns a block of five ordinary prefabs, clamped to the array. For
              // example, World_Num 2 with 20 prefabs gives min 5 and max 10.
              min = Mathf.Clamp((Game.World_Num - 1) * 5, 0, Npc_ordinary.Length-5);
-              max = Mathf.Clamp(Game.World_Num * 5, 0, Npc_ordinary.Length-1);
+              max = Mathf.Clamp(Game.World_Num * 5, 0, Npc_ordinary.Length);
 
             // The flag is re-read from Game every frame, so clearing the shared flag elsewhere
             // starts a new two-second wait here.
@@ -138,7 +138,7 @@ public class Npc_on : MonoBehaviour {
 
                         if (temp_or > 950 && temp_or <= 990)
                         {
-                            temp_elite = Random.Range(0, Npc_elite.Length - 1);
+                            temp_elite = Random.Range(0, Npc_elite.Length);
                             Npc_elite[temp_elite].GetComponent<Npc_HitID>().HitID = Csys_ID;
                             Instantiate(Npc_elite[temp_elite], transform.position, transform.rotation);
                         }
@@ -150,7 +150,7 @@ public class Npc_on : MonoBehaviour {
 
                             if(temp_dragon <= 990)
                             {
-                                temp_hero = Random.Range(0, Npc_hero.Length - 1);
+                                temp_hero = Random.Range(0, Npc_hero.Length);
                                 Npc_hero[temp_hero].GetComponent<Npc_HitID>().HitID = Csys_ID;
                                 Instantiate(Npc_hero[temp_hero], transform.position, transform.rotation);
                                 // HeroCome_obj is spawned alongside heroes and the dragon as their
