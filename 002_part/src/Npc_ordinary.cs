@@ -572,6 +572,7 @@ default:
 // An unknown Npc_ID removes the object at once and frees its slot flag. The code after this still
 // runs in this frame with the type fields left at their defaults.
 Destroy_thisObj(0);
+enabled = false;
 break;
 }
 
@@ -703,6 +704,7 @@ Mdef = Mathf.Clamp((int)((3 + Mdef_temp * Lv * Slv * Slv * Game.Npc_PowerUp_Worl
 // These scenes remove every enemy on sight.
 if (Game.Scene_Num == 0 ||Game.Scene_Num == 8 || Game.Scene_Num == 9) {
 	 Destroy_thisObj (0);
+	 return;
 }
 
 // Dead is set first so that rewards, the last line and the relic roll happen only once, even
@@ -1213,10 +1215,9 @@ if (Dead == false) {
 	if (other.CompareTag ("Npc_HpUp")) {
 		Buff_temp = Random.Range(0,1000);
 		// The heal is Npc_HpUp/100 times a factor from 0.7 to 1.699. With Npc_HpUp 1000 that gives
-		// 7 to 16, and the minimum is 1. It is not capped at Hp_Max here, and LateUpdate only
-		// clamps Hp to 0..ValueMax.
+		// 7 to 16, and the minimum is 1. Hp is capped at Hp_Max.
 		long HpUp = (long)Mathf.Clamp((long)(Game.Npc_HpUp/100f * (0.7f + Buff_temp/1000f)),1,Game.ValueMax);
-		Hp += HpUp;
+		Hp = (long)Mathf.Clamp(Hp + HpUp, 0, Hp_Max);
 		Game_DamageValue.DamageValue_on (3,HpUp.ToString(),this.transform.position);
 		}
 	}
