@@ -384,8 +384,9 @@ public class Npc_ordinaryAdventurer : MonoBehaviour
 		Def = Mathf.Clamp((int)((3 + Def_temp * Lv * Slv * Slv * (Game.Npc_PowerUp_World) + Game.Halo_NpcBuff_DefUp - Game_Artifact.Artifact_NpcDefDown) * DefDown_temp), 1, 999999999);
 		Mdef = Mathf.Clamp((int)((3 + Mdef_temp * Lv * Slv * Slv * (Game.Npc_PowerUp_World) + Game.Halo_NpcBuff_MdefUp - Game_Artifact.Artifact_NpcMdefDown) * DefDown_temp), 1, 999999999);
 		// In scenes 0, 8 and 9 the adventurer is removed immediately without granting any reward.
-		if (Game.Scene_Num == 0 || Game.Scene_Num == 8 || Game.Scene_Num == 9) {
+		if ((Game.Scene_Num == 0 || Game.Scene_Num == 8 || Game.Scene_Num == 9) && Dead == false) {
 			Destroy_thisObj(0);
+			return;
 		}
 		// Dead is set first so the rewards and drop roll run only once, even though the object
 		// lives two more seconds for the death animation.
@@ -802,9 +803,9 @@ public class Npc_ordinaryAdventurer : MonoBehaviour
 				}
 			if (other.CompareTag("Npc_HpUp")) {
 				Buff_temp = Random.Range(0, 1000);
-				// The heal is Npc_HpUp/100 times a factor from 0.7 to 1.699. It is not capped at
-				// Hp_Max here, so HP can exceed the maximum.
-				Hp += Mathf.Clamp((int) (Game.Npc_HpUp / 100f * (0.7f + Buff_temp / 1000f)), 1, 999999999);
+				// The heal is Npc_HpUp/100 times a factor from 0.7 to 1.699, and HP is capped at
+				// Hp_Max.
+				Hp = (long)Mathf.Clamp(Hp + Mathf.Clamp((int) (Game.Npc_HpUp / 100f * (0.7f + Buff_temp / 1000f)), 1, 999999999), 0, Hp_Max);
 				// The random factor is shared with the line above, so the displayed number matches
 				// the amount actually healed.
 				Game_DamageValue.DamageValue_on(3, Mathf.Clamp((int) (Game.Npc_HpUp / 100f * (0.7f + Buff_temp / 1000f)), 1, 999999999).ToString(), this.transform.position);
