@@ -106,6 +106,7 @@ public class Scene_Start : MonoBehaviour
                         SetLoadingPercentage(displayProgress);
                         yield return new WaitForEndOfFrame();
                     }
+                    yield return null;
                 }
                 // Once loading reaches 0.9, the label finishes counting to 100 before the scene is
                 // switched in.
