@@ -21,6 +21,8 @@ public class UI_dk_ReName : MonoBehaviour {
 	string Name_save;
 	public UILabel label_text;
 
+	bool followView;
+
 		// Use this for initialization
 	void Start () {
 
@@ -71,9 +73,10 @@ public class UI_dk_ReName : MonoBehaviour {
 
 			///防止未同步
 
-			if (TagID == 0) {
+			if (TagID == 0 || followView) {
 				// A TagID of 0 is refreshed from the viewed character each frame, so one button
 				// follows whichever character is shown.
+				followView = true;
 				TagID = UI_all.View_User_ID;
 			}
 
@@ -165,7 +168,8 @@ public class UI_dk_ReName : MonoBehaviour {
 
 			///防止未同步
 
-			if (TagID == 0) {
+			if (TagID == 0 || followView) {
+				followView = true;
 				TagID = UI_all.View_User_ID;
 			}
 
