@@ -39,6 +39,17 @@ public class UI_dk_View_User_button : MonoBehaviour
 	{
 		if(UI_all.Panel_View_User_on)
 		{
+			// After a click the button stays disabled for about 1 s.
+			if(on)
+			{
+				GetComponent<UIButton>().isEnabled = false;
+				if((timer += Time.deltaTime) >= 1f)
+				{
+					timer = 0f;
+					on = false;
+					GetComponent<UIButton>().isEnabled = true;
+				}
+			}
 			if(ReTurn || (ReTurnCD += Time.deltaTime) >= 0.2f*Time.timeScale)
 			{
 				ReTurnCD = 0f;
@@ -67,18 +78,6 @@ public class UI_dk_View_User_button : MonoBehaviour
 					break;
 				}
 				
-				// After a click the button stays disabled for about 1 s, but the timer only
-				// advances on refresh ticks, so the real delay can be longer.
-				if(on)
-				{
-					GetComponent<UIButton>().isEnabled = false;
-					if((timer += Time.deltaTime) >= 1f)
-					{
-						timer = 0f;
-						on = false;
-						GetComponent<UIButton>().isEnabled = true;
-					}
-				}
 				int Local0 = UI_all.View_User_ID;
 				
 				switch(Local0)
