@@ -31,6 +31,7 @@ public class UI_fire_User_Skill_button : MonoBehaviour
 
 	public static int Skill_State_Value;//skill state
 	private float Skill_State_Value_timer;
+	private float Skill_State_Value_last;
 	public UISprite icon_cd;
 
 	public static bool AutoSkill_on;
@@ -293,9 +294,10 @@ public class UI_fire_User_Skill_button : MonoBehaviour
 					{
 						GetComponent<UIButton>().isEnabled=false;
 						
-						// Frame time is only added on refresh passes, not every frame. The gauge
+						// The time since the previous pass here is added on refresh passes. The gauge
 						// climbs by 1 when this sum reaches 1.
-						Skill_State_Value_timer+=Time.deltaTime;
+						Skill_State_Value_timer+=Time.time-Skill_State_Value_last;
+						Skill_State_Value_last=Time.time;
 						if(Skill_State_Value_timer>=1)
 						{
 							Skill_State_Value_timer=0;//skill state

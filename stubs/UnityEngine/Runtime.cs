@@ -10,6 +10,8 @@ namespace UnityEngine
 
 		// The frame's delta times timeScale; inside FixedUpdate the fixed step, 0.02.
 		public static float deltaTime { get { return delta; } }
+		// Scaled seconds since the host started.
+		public static float time { get { return (float)Engine.time; } }
 		public static float timeScale { get; set; } = 1;
 	}
 
