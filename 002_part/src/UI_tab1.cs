@@ -93,7 +93,7 @@ public class UI_tab1 : MonoBehaviour
 		
 		
 		//图腾炼取
-		HeroSoul_value = Mathf.Clamp((int)(HeroSoul_1 * Game.HeroSoulValue_1 + HeroSoul_2 * Game.HeroSoulValue_2 + HeroSoul_3 * Game.HeroSoulValue_3 + HeroSoul_4 * Game.HeroSoulValue_4 * (1 + Game.Vip_SoulUp)), 0, 999999999);
+		HeroSoul_value = Mathf.Clamp((int)((HeroSoul_1 * Game.HeroSoulValue_1 + HeroSoul_2 * Game.HeroSoulValue_2 + HeroSoul_3 * Game.HeroSoulValue_3 + HeroSoul_4 * Game.HeroSoulValue_4) * (1 + Game.Vip_SoulUp)), 0, 999999999);
 		
 		// Decrements on every refresh, so a forced ReTurn also takes a tick off the countdown.
 		HeroSoul_Timer -= 1;
