@@ -303,13 +303,13 @@ public class Warrior_P2 : MonoBehaviour {
 	/// Multiplier applied to Def and Mdef: 0.5 while DefDown_on is set, otherwise 1. The new value
 	/// only takes effect on the next reload (ReTurn).
 	/// </summary>
-	private float DefDown_temp = 0;
+	private float DefDown_temp = 1;
 	private bool AtkDown_on = false;
 	/// <summary>
 	/// Multiplier applied to Atk and Matk: 0.5 while AtkDown_on is set, otherwise 1. Like
 	/// DefDown_temp, it only affects stats when they are next recomputed.
 	/// </summary>
-	private float AtkDown_temp = 0;
+	private float AtkDown_temp = 1;
     
     
 /***********************************************************战力************************************************/
@@ -340,6 +340,8 @@ public class Warrior_P2 : MonoBehaviour {
             //回满
             Hp = HpMax;
             Mp = MpMax;
+            PlayerPrefs.SetInt("Warrior_P2_Hp",Hp);
+            PlayerPrefs.SetInt("Warrior_P2_Mp",Mp);
             
             Instantiate (Effect_lvup, transform.position, Quaternion.identity);
             // Experience is read again, not cached, because some other writer may have changed the
@@ -1421,6 +1423,7 @@ public class Warrior_P2 : MonoBehaviour {
                 PlayerPrefs.SetInt("Warrior_P2_PowerLv", 0);
                 ReTurn = true;
             }
+            PlayerPrefs.SetFloat("Warrior_P2_WarriorPowerUp_Timer", WarriorPowerUp_Timer);
         }
         /**********************************角色战斗特效*******************************/
         if (buff_1_on == true)
@@ -1543,8 +1546,10 @@ public class Warrior_P2 : MonoBehaviour {
             
         }
         
-        // The multipliers are chosen every step but only change the stats on the next reload, when
-        // ReTurn is set.
+        // The multipliers are chosen every step. A change in either one sets ReTurn so the stats
+        // are recomputed on the next reload.
+        float DefDown_prev = DefDown_temp;
+        float AtkDown_prev = AtkDown_temp;
         if (DefDown_on == true)
         {
             DefDown_temp = 0.5f;
@@ -1560,6 +1565,10 @@ public class Warrior_P2 : MonoBehaviour {
         if (AtkDown_on == false)
         {
             AtkDown_temp = 1;
+        }
+        if (DefDown_temp != DefDown_prev || AtkDown_temp != AtkDown_prev)
+        {
+            ReTurn = true;
         }
 
     }
