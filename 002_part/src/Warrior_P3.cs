@@ -227,9 +227,9 @@ public class Warrior_P3: MonoBehaviour
 
 	private bool Frozen_on;
 	private bool DefDown_on;
-	private float DefDown_temp;
+	private float DefDown_temp = 1;
 	private bool AtkDown_on;
-	private float AtkDown_temp;
+	private float AtkDown_temp = 1;
 
 
 	private int Power;
@@ -281,6 +281,8 @@ public class Warrior_P3: MonoBehaviour
                 // recomputes the maxima for the new level.
                 Hp = HpMax;
                 Mp = MpMax;
+                PlayerPrefs.SetInt ("Warrior_P3_Hp", Hp );
+                PlayerPrefs.SetInt ("Warrior_P3_Mp", Mp );
                 Instantiate (Effect_lvup, transform.position, Quaternion.identity);
                 // The cost is subtracted rather than the total reset, so overflow experience
                 // carries into the next level.
@@ -391,9 +393,8 @@ public class Warrior_P3: MonoBehaviour
 			// 110580.
 			HpMax = Mathf.Clamp ((int)((110400 + 180 * Lv * (1 + Slv * Slv))*(1+Relife_up) * (1 + Game.HpMax_all) * (1 + Game_Artifact.Artifact_Hp) * (1 + PowerUp) * (1 + ContractSkill_1_lv * 0.02f) + Game_Artifact.Artifact_HpUp), 0, 999999999);
 			MpMax = Mathf.Clamp ((int)((2900f + 28 * Lv * (1 + Slv * Slv))*(1+Relife_up) * (1 + Game.MpMax_all) * (1 + Game_Artifact.Artifact_Mp) * (1 + PowerUp) * (1 + ContractSkill_2_lv * 0.02f) + Game_Artifact.Artifact_MpUp), 0, 999999999);
-			// AtkDown_temp and DefDown_temp are only read here. A debuff therefore changes Atk,
-			// Matk, Def and Mdef only when a reload runs while it is active, and stays in effect
-			// until the next reload.
+			// AtkDown_temp and DefDown_temp are only read here. A debuff starting or ending sets
+			// ReTurn, so Atk, Matk, Def and Mdef follow it on the next reload.
 			Atk = Mathf.Clamp ((int)((82f + 19.5f * Lv * (1 + Slv * Slv))*(1+Relife_up) * (1 + Game.Atk_all) * (1 + Game_Artifact.Artifact_Atk) * (1 + PowerUp) * (1 + ContractSkill_3_lv * 0.02f)*AtkDown_temp + Game_Artifact.Artifact_AtkUp), 0, 999999999);
 			Matk = Mathf.Clamp ((int)((40f + 6.5f * Lv * (1 + Slv * Slv))*(1+Relife_up) * (1 + Game.Matk_all) * (1 + Game_Artifact.Artifact_Matk) * (1 + PowerUp) * (1 + ContractSkill_4_lv * 0.02f)*AtkDown_temp + Game_Artifact.Artifact_MatkUp), 0, 999999999);
 			Def = Mathf.Clamp ((int)((6f + 9f * Lv * (1 + Slv * Slv))*(1+Relife_up) * (1 + Game.Def_all) * (1 + Game_Artifact.Artifact_Def) * (1 + PowerUp) * (1 + ContractSkill_5_lv * 0.02f)*DefDown_temp + Game_Artifact.Artifact_DefUp), 0, 999999999);
@@ -1165,8 +1166,8 @@ public class Warrior_P3: MonoBehaviour
 			PlayerPrefs.SetInt ("Warrior_P3_Mp", Mp );
 		}
 
-		// A power-up lasts 1800 s of play time. The timer is saved only on reload, so time since
-		// the last reload can be lost when the game quits.
+		// A power-up lasts 1800 s of play time. The timer is saved every step, so it continues
+		// across reloads.
 		if (PowerLv != 0) {
 			WarriorPowerUp_Timer = WarriorPowerUp_Timer + Time.deltaTime;
 			if (WarriorPowerUp_Timer >= 1800f) {
@@ -1175,6 +1176,7 @@ public class Warrior_P3: MonoBehaviour
 				PlayerPrefs.SetInt ("Warrior_P3_PowerLv", 0);
 				ReTurn = true;
 			}
+			PlayerPrefs.SetFloat ("Warrior_P3_WarriorPowerUp_Timer", WarriorPowerUp_Timer);
 		}
 
 		// Each debuff lasts 5 s and shows its effect once per second. A new hit of the same kind
@@ -1259,7 +1261,9 @@ public class Warrior_P3: MonoBehaviour
 			}
 		}
 		// These multipliers only take effect on the next stat reload, because the stats read them
-		// only there.
+		// only there. A change in either one sets ReTurn.
+		float DefDown_prev = DefDown_temp;
+		float AtkDown_prev = AtkDown_temp;
 		if (DefDown_on) {
 			DefDown_temp = 0.5f;
 		}
@@ -1271,6 +1275,9 @@ public class Warrior_P3: MonoBehaviour
 		}
 		if (!AtkDown_on) {
 			AtkDown_temp = 1f;
+		}
+		if (DefDown_temp != DefDown_prev || AtkDown_temp != AtkDown_prev) {
+			ReTurn = true;
 		}
 
 	}
