@@ -239,10 +239,10 @@ public class Warrior_P4 : MonoBehaviour
     bool Frozen_on;
 
     bool DefDown_on;
-    float DefDown_temp;
+    float DefDown_temp = 1;
 
     bool AtkDown_on;
-    float AtkDown_temp;
+    float AtkDown_temp = 1;
 
     int Power;
 
@@ -293,6 +293,9 @@ public class Warrior_P4 : MonoBehaviour
                 // ReTurn triggers the recompute.
                 Hp = HpMax;
                 Mp = MpMax;
+
+                PlayerPrefs.SetInt("Warrior_P4_Hp", Hp);
+                PlayerPrefs.SetInt("Warrior_P4_Mp", Mp);
 
                 Instantiate(Effect_lvup, transform.position, Quaternion.identity);
 
@@ -411,13 +414,12 @@ public class Warrior_P4 : MonoBehaviour
             HpMax = Mathf.Clamp((int)((134600 + 250 * Lv * (1 + Slv * Slv)) * (1 + Relife_up) * (1 + Game.HpMax_all) * (1 + Game_Artifact.Artifact_Hp) * (1 + PowerUp) * (1 + ContractSkill_1_lv * 0.02f) + Game_Artifact.Artifact_HpUp), 0, 999999999);
             MpMax = Mathf.Clamp((int)((2200 + 21 * Lv * (1 + Slv * Slv)) * (1 + Relife_up) * (1 + Game.MpMax_all) * (1 + Game_Artifact.Artifact_Mp) * (1 + PowerUp) * (1 + ContractSkill_2_lv * 0.02f) + Game_Artifact.Artifact_MpUp), 0, 999999999);
 
-            // AtkDown_temp is 0.5 while the attack-down status is active. It only takes effect
-            // when this block runs, and it stays baked into Atk until the next recompute.
+            // AtkDown_temp is 0.5 while the attack-down status is active. It takes effect when
+            // this block runs, which a change in it triggers.
             Atk = Mathf.Clamp((int)((74 + 7.5f * Lv * (1 + Slv * Slv)) * (1 + Relife_up) * (1 + Game.Atk_all) * (1 + Game_Artifact.Artifact_Atk) * (1 + PowerUp) * (1 + ContractSkill_3_lv * 0.02f) * AtkDown_temp + Game_Artifact.Artifact_AtkUp), 0, 999999999);
             Matk = Mathf.Clamp((int)((84 + 16.0f * Lv * (1 + Slv * Slv)) * (1 + Relife_up) * (1 + Game.Matk_all) * (1 + Game_Artifact.Artifact_Matk) * (1 + PowerUp) * (1 + ContractSkill_4_lv * 0.02f) * AtkDown_temp + Game_Artifact.Artifact_MatkUp), 0, 999999999);
 
-            // DefDown_temp halves both defences in the same way. It is read only at recompute
-            // time.
+            // DefDown_temp halves both defences in the same way.
             Def = Mathf.Clamp((int)((8 + 9.8f * Lv * (1 + Slv * Slv)) * (1 + Relife_up) * (1 + Game.Def_all) * (1 + Game_Artifact.Artifact_Def) * (1 + PowerUp) * (1 + ContractSkill_5_lv * 0.02f) * DefDown_temp + Game_Artifact.Artifact_DefUp), 0, 999999999);
             Mdef = Mathf.Clamp((int)((8 + 9.8f * Lv * (1 + Slv * Slv)) * (1 + Relife_up) * (1 + Game.Mdef_all) * (1 + Game_Artifact.Artifact_Mdef) * (1 + PowerUp) * (1 + ContractSkill_6_lv * 0.02f) * DefDown_temp + Game_Artifact.Artifact_MdefUp), 0, 999999999);
 
@@ -1342,7 +1344,7 @@ public class Warrior_P4 : MonoBehaviour
 
         if (PowerLv != 0)
         {
-            // The boost timer is saved on each recompute, so remaining time survives reloads.
+            // The boost timer is saved every step, so remaining time survives reloads.
             if ((WarriorPowerUp_Timer += Time.deltaTime) >= 1800)
             {
                 WarriorPowerUp_Timer = 0;
@@ -1353,6 +1355,7 @@ public class Warrior_P4 : MonoBehaviour
 
                 ReTurn = true;
             }
+            PlayerPrefs.SetFloat("Warrior_P4_WarriorPowerUp_Timer", WarriorPowerUp_Timer);
         }
 
         //------------
@@ -1464,6 +1467,8 @@ public class Warrior_P4 : MonoBehaviour
             }
         }
 
+        float DefDown_prev = DefDown_temp;
+        float AtkDown_prev = AtkDown_temp;
         if (DefDown_on == true)
         {
             DefDown_temp = 0.5f;
@@ -1479,6 +1484,10 @@ public class Warrior_P4 : MonoBehaviour
         if (AtkDown_on == false)
         {
             AtkDown_temp = 1f;
+        }
+        if (DefDown_temp != DefDown_prev || AtkDown_temp != AtkDown_prev)
+        {
+            ReTurn = true;
         }
     }
 
