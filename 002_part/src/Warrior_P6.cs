@@ -216,9 +216,9 @@ public class Warrior_P6 : MonoBehaviour
 
 	private bool Frozen_on=false;
 	private bool DefDown_on=false;
-	private float DefDown_temp=0;
+	private float DefDown_temp=1;
 	private bool AtkDown_on=false;
-	private float AtkDown_temp=0;
+	private float AtkDown_temp=1;
 
 	void Start () 
 	{	
@@ -266,6 +266,8 @@ public class Warrior_P6 : MonoBehaviour
 					// then clamps them to the new ones.
 					Hp=HpMax;
 					Mp=MpMax;
+					PlayerPrefs.SetInt("Warrior_P6_Hp",Hp);
+					PlayerPrefs.SetInt("Warrior_P6_Mp",Mp);
 					
 					Instantiate(Effect_lvup,transform.position,Quaternion.identity);
 					// Only one level is gained per 0.1 s tick. The leftover experience carries
@@ -1271,8 +1273,8 @@ public class Warrior_P6 : MonoBehaviour
 			PlayerPrefs.SetInt("Warrior_P6_Mp",Mp);
 		}
 		
-		// A power boost expires after 1800 s of play. The timer is saved on each recompute, so
-		// time already counted survives a reload.
+		// A power boost expires after 1800 s of play. The timer is saved every step, so time
+		// already counted survives a reload.
 		if(PowerLv!=0) 
 		{
 			WarriorPowerUp_Timer+=Time.deltaTime;
@@ -1286,6 +1288,7 @@ public class Warrior_P6 : MonoBehaviour
 				// Stats derived from PowerLv only change on the next recompute.
 				ReTurn=true;
 			}
+			PlayerPrefs.SetFloat("Warrior_P6_WarriorPowerUp_Timer",WarriorPowerUp_Timer);
 		}
 		
 		//-----------------------------------------------------------------------------
@@ -1400,11 +1403,14 @@ public class Warrior_P6 : MonoBehaviour
 		
 		//-----------------------------------------------------------------------------
 		
+		float DefDown_prev=DefDown_temp;
+		float AtkDown_prev=AtkDown_temp;
 		if(DefDown_on)	{DefDown_temp=0.5f;}
 		if(DefDown_on==false) 	{DefDown_temp=1;}
 		
 		if(AtkDown_on)	{AtkDown_temp=0.5f;}
 		if(AtkDown_on==false) 	{AtkDown_temp=1;}
+		if(DefDown_temp!=DefDown_prev||AtkDown_temp!=AtkDown_prev)	{ReTurn=true;}
 		
 		//-----------------------------------------------------------------------------
 	}
