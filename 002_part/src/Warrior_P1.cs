@@ -202,9 +202,9 @@ public class Warrior_P1 : MonoBehaviour
 	bool Frozen_on;
 	
 	bool DefDown_on;
-	float DefDown_temp;
+	float DefDown_temp = 1;
 	bool AtkDown_on;
-	float AtkDown_temp;
+	float AtkDown_temp = 1;
 	long Power;
 	void Start()
 	{
@@ -240,6 +240,8 @@ public class Warrior_P1 : MonoBehaviour
 				// once ReTurn is handled below, where Hp and Mp are clamped again.
 				Hp = HpMax;
 				Mp = MpMax;
+				PlayerPrefs.SetInt("Warrior_P1_Hp", Hp);
+				PlayerPrefs.SetInt("Warrior_P1_Mp", Mp);
 				Instantiate(Effect_lvup, transform.position, Quaternion.identity);
 				// The threshold is subtracted rather than the experience being zeroed, so the
 				// overflow carries into the next level.
@@ -338,8 +340,8 @@ public class Warrior_P1 : MonoBehaviour
 			                                 * (1 + ContractSkill_2_lv * 0.02f) 
 			                                 + Game_Artifact.Artifact_MpUp), 0, 999999999);
 			
-			// AtkDown_temp and DefDown_temp are 0.5 or 1 and are set in FixedUpdate. They only
-			// take effect on the next rebuild triggered by ReTurn.
+			// AtkDown_temp and DefDown_temp are 0.5 or 1 and are set in FixedUpdate. A change in
+			// either one sets ReTurn, so they take effect on the next rebuild.
 			Atk = Mathf.Clamp((int)((25 + 9 * Lv * (1 + Slv * Slv))
 			                               * (1 + Relife_up) 
 			                               * (1 + Game.Atk_all) 
@@ -1324,6 +1326,7 @@ public class Warrior_P1 : MonoBehaviour
 				PlayerPrefs.SetInt("Warrior_P1_PowerLv", 0);
 				ReTurn = true;
 			}
+			PlayerPrefs.SetFloat("Warrior_P1_WarriorPowerUp_Timer", WarriorPowerUp_Timer);
 		}
 		
 		//异常状态
@@ -1419,6 +1422,8 @@ public class Warrior_P1 : MonoBehaviour
 			}
 		}
 		
+		float DefDown_prev = DefDown_temp;
+		float AtkDown_prev = AtkDown_temp;
 		if(DefDown_on == true)
 		{
 			DefDown_temp = 0.5f;
@@ -1435,6 +1440,10 @@ public class Warrior_P1 : MonoBehaviour
 		if(AtkDown_on == false)
 		{
 			AtkDown_temp = 1f;
+		}
+		if(DefDown_temp != DefDown_prev || AtkDown_temp != AtkDown_prev)
+		{
+			ReTurn = true;
 		}
 	}
 	
