@@ -245,11 +245,11 @@ public class Warrior_P5 : MonoBehaviour
     Frozen_on,
     DefDown_on;
     float
-    DefDown_temp;
+    DefDown_temp = 1;
     bool
     AtkDown_on;
     float
-    AtkDown_temp;
+    AtkDown_temp = 1;
 
     int
     Power;
@@ -294,6 +294,8 @@ public class Warrior_P5 : MonoBehaviour
                 UI_all.Say_lvup_on = true;
                 Hp = HpMax;
                 Mp = MpMax;
+                PlayerPrefs.SetInt("Warrior_P5_Hp", Hp);
+                PlayerPrefs.SetInt("Warrior_P5_Mp", Mp);
                 Instantiate(Effect_lvup, transform.position, Quaternion.identity);
                 // Experience is paid before the level rises, and only one level is gained per
                 // tick. A large surplus therefore climbs one level every 0.1 s until it runs out
@@ -1212,8 +1214,8 @@ public class Warrior_P5 : MonoBehaviour
         }
         if (PowerLv != 0)
         {
-            // The power-up ends after 1800 s. The timer is saved on each recompute, so it resumes
-            // across loads instead of restarting.
+            // The power-up ends after 1800 s. The timer is saved every step, so it resumes across
+            // loads instead of restarting.
             if ((WarriorPowerUp_Timer += Time.deltaTime) >= 1800)
             {
                 WarriorPowerUp_Timer = 0;
@@ -1221,6 +1223,7 @@ public class Warrior_P5 : MonoBehaviour
                 PlayerPrefs.SetInt("Warrior_P5_PowerLv", 0);
                 ReTurn = true;
             }
+            PlayerPrefs.SetFloat("Warrior_P5_WarriorPowerUp_Timer", WarriorPowerUp_Timer);
         }
         // Each debuff lasts 5 s from its latest hit, since a new hit resets only timer1. Its
         // visual effect repeats every second. Debuff 1 also sets Frozen_on, which stops
@@ -1316,8 +1319,10 @@ public class Warrior_P5 : MonoBehaviour
                 Game_Effect.Effect_on(6, transform.position);
             }
         }
-        // Defence and attack debuffs halve the stats, but only once a recompute picks up the new
-        // factor.
+        // Defence and attack debuffs halve the stats once a recompute picks up the new factor; a
+        // change in either one sets ReTurn.
+        float DefDown_prev = DefDown_temp;
+        float AtkDown_prev = AtkDown_temp;
         if (DefDown_on)
         {
             DefDown_temp = 0.5f;
@@ -1335,6 +1340,10 @@ public class Warrior_P5 : MonoBehaviour
         if (!AtkDown_on)
         {
             AtkDown_temp = 1;
+        }
+        if (DefDown_temp != DefDown_prev || AtkDown_temp != AtkDown_prev)
+        {
+            ReTurn = true;
         }
     }
     //Say Behit
