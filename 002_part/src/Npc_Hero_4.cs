@@ -271,6 +271,7 @@ public class Npc_Hero_4 : MonoBehaviour {
 		// cleared.
 		if (Game.Scene_Num == 0 || Game.Scene_Num == 8 || Game.Scene_Num == 9) {//是主城
 			Destroy_thisObj(0);
+			return;
 		}
 		
 		// Dead is set first so rewards, the relic roll and the death line run only once, even
@@ -434,10 +435,10 @@ public class Npc_Hero_4 : MonoBehaviour {
 						Hit_obj.GetComponent<Hit_obj>().Effect_obj_ID = Effect_obj_ID;
 						Instantiate(Hit_Fire_obj1, Hitdian1.transform.position, Hitdian1.transform.rotation);
 						Instantiate(Hit_effect1, Hit_effect1.transform.position, Quaternion.identity);
-						if (Game.Warrior_on == false) {
-							Instantiate(Hit_obj, Game.FB_0_Player_1_Csys, Quaternion.identity);
+						if (Game.Warrior_on == false || Game.Scene_Num != 1) {
+							Instantiate(Hit_obj, Tag_v3, Quaternion.identity);
 						}
-						if (Game.Warrior_on == true) {
+						if (Game.Warrior_on == true && Game.Scene_Num == 1) {
 							Instantiate(Hit_obj, Game.FB_0_Warrior_Csys, Quaternion.identity);
 							Instantiate(Hit_obj, Game.FB_0_Player_2_Csys, Quaternion.identity);
 						}
@@ -450,10 +451,10 @@ public class Npc_Hero_4 : MonoBehaviour {
 						Hit_obj.GetComponent<Hit_obj>().Effect_obj_ID = Effect_obj_ID;
 						Instantiate(Hit_Fire_obj1, Hitdian1.transform.position, Hitdian1.transform.rotation);
 							Instantiate(Hit_effect2, Hit_effect2.transform.position, Quaternion.identity);
-						if (Game.Warrior_on == false) {
-							Instantiate(Hit_obj, Game.FB_0_Player_1_Csys, Quaternion.identity);
+						if (Game.Warrior_on == false || Game.Scene_Num != 1) {
+							Instantiate(Hit_obj, Tag_v3, Quaternion.identity);
 						}
-						if (Game.Warrior_on == true) {
+						if (Game.Warrior_on == true && Game.Scene_Num == 1) {
 							Instantiate(Hit_obj, Game.FB_0_Warrior_Csys, Quaternion.identity);
 							Instantiate(Hit_obj, Game.FB_0_Player_2_Csys, Quaternion.identity);
 						}
@@ -726,9 +727,9 @@ public class Npc_Hero_4 : MonoBehaviour {
 			if (other.CompareTag("Npc_HpUp")) {//被玩家魔物buff
 				Buff_temp = Random.Range(0, 1000);
 				// Heal is Npc_HpUp/100 times a random 0.7 to 1.699, at least 1. It is rolled once
-				// but computed twice, once for Hp and once for the number shown, and it is not
-				// capped at Hp_Max.
-				Hp = Hp + Mathf.Clamp((int)(Game.Npc_HpUp / 100f * (0.7f + Buff_temp / 1000f)), 1, 999999999);
+				// but computed twice, once for Hp and once for the number shown, and Hp is capped
+				// at Hp_Max.
+				Hp = (long)Mathf.Clamp(Hp + Mathf.Clamp((int)(Game.Npc_HpUp / 100f * (0.7f + Buff_temp / 1000f)), 1, 999999999), 0, Hp_Max);
 				Game_DamageValue.DamageValue_on(3, Mathf.Clamp((int)(Game.Npc_HpUp / 100f * (0.7f + Buff_temp / 1000f)), 1, 999999999).ToString(), transform.position);
 			}
 		}
