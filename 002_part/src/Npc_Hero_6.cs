@@ -242,9 +242,8 @@ public class Npc_Hero_6 : MonoBehaviour {
     {
         HitID = GetComponent<Npc_HitID>().HitID;
 
-        // Hp is clamped back into 0..Game.ValueMax every frame before the death check below, so a
-        // heal from OnTriggerEnter2D that pushed it past Hp_Max stays above Hp_Max here; only the
-        // damage paths clamp to Hp_Max.
+        // Hp is clamped back into 0..Game.ValueMax every frame before the death check below; the
+        // heal and damage paths clamp to Hp_Max.
         Hp = (long)Mathf.Clamp((float)Hp, 0f, (float)Game.ValueMax);
         // Atk and Matk use the AtkDown_temp value from the previous frame, because AtkDown_temp is
         // only set at the end of this method. That makes a weakening effect take hold one frame
@@ -258,10 +257,11 @@ public class Npc_Hero_6 : MonoBehaviour {
         Def = Mathf.Clamp((int)((3f + Def_temp * Lv * Slv * Slv * Game.Npc_PowerUp_World + Game.Halo_NpcBuff_DefUp - Game_Artifact.Artifact_NpcDefDown) * DefDown_temp), 1, 999999999);
         Mdef = Mathf.Clamp((int)((3f + Mdef_temp * Lv * Slv * Slv * Game.Npc_PowerUp_World + Game.Halo_NpcBuff_MdefUp - Game_Artifact.Artifact_NpcMdefDown) * DefDown_temp), 1, 999999999);
 
-        // On scenes 0, 8 and 9 the boss is removed at once, but the rest of this frame still runs.
+        // On scenes 0, 8 and 9 the boss is removed at once and the rest of this frame is skipped.
         if (Game.Scene_Num == 0 || Game.Scene_Num == 8 || Game.Scene_Num == 9)
         {
             Destroy_thisObj(0);
+            return;
         }
 
         // The Dead flag makes the payout run once. Hp stays at 0 for the 2 seconds before
@@ -820,7 +820,7 @@ public class Npc_Hero_6 : MonoBehaviour {
                 // The heal is 0.7 to 1.699 times Game.Npc_HpUp / 100, with a floor of 1. It is
                 // rolled once and computed again for the display, and both use the same Buff_temp.
                 Buff_temp = (int)Random.Range(0, 1000);
-                Hp = Hp + Mathf.Clamp((int)((Game.Npc_HpUp / 100f) * ((float)Buff_temp / 1000f + 0.7f)), 1, 999999999);
+                Hp = (long)Mathf.Clamp(Hp + Mathf.Clamp((int)((Game.Npc_HpUp / 100f) * ((float)Buff_temp / 1000f + 0.7f)), 1, 999999999), 0, Hp_Max);
                 Game_DamageValue.DamageValue_on(3, (Mathf.Clamp((int)((Game.Npc_HpUp / 100f) * ((float)Buff_temp / 1000f + 0.7f)), 1, 999999999)).ToString(), transform.position);
             }
         }
