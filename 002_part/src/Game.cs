@@ -189,11 +189,7 @@ public class Game : MonoBehaviour {
 		PlayerPrefs.SetFloat("YZ_Tili_timer", YZ_Tili_timer);
 		PlayerPrefs.SetInt("YZ_Tili", YZ_Tili);
 
-		// Enemies in scenes 0, 8 and 9 destroy themselves but set their slot again in the same
-		// frame, so the slots are cleared here; the guardian's death holds only for its battle.
-		if (Scene_Num == 0 || Scene_Num == 8 || Scene_Num == 9) {
-			Npc_1_Csys_on = Npc_2_Csys_on = Npc_3_Csys_on = Npc_4_Csys_on = Npc_5_Csys_on = false;
-		}
+		// The guardian's death holds only for its battle.
 		if (Scene_Num == 0) {
 			Dead_on = false;
 		}
