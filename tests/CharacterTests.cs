@@ -384,7 +384,10 @@ public class CharacterTests
 	public void WarriorsLevelUpWhenExpIsFullUpToTheTop()
 	{
 		for (int n = 1; n <= 6; n++)
+		{
 			PlayerPrefs.SetInt("Warrior_P" + n + "_Exp", 500);
+			PlayerPrefs.SetInt("Warrior_P" + n + "_Hp", 1);
+		}
 		PlayerPrefs.SetInt("Warrior_P6_Lv", 100);
 		Scene.Make<Warrior_P1>(); Scene.Make<Warrior_P2>(); Scene.Make<Warrior_P3>();
 		Scene.Make<Warrior_P4>(); Scene.Make<Warrior_P5>(); Scene.Make<Warrior_P6>();
@@ -393,6 +396,8 @@ public class CharacterTests
 		{
 			Assert.Equal(2, PlayerPrefs.GetInt("Warrior_P" + n + "_Lv", 0));
 			Assert.Equal(90, PlayerPrefs.GetInt("Warrior_P" + n + "_Exp", 0));
+			// The level-up heal is kept.
+			Assert.True(PlayerPrefs.GetInt("Warrior_P" + n + "_Hp") > PlayerPrefs.GetInt("Warrior_P" + n + "_HpMax") / 2);
 		}
 		Assert.Equal(5, Host.Objects.FindAll(o => o.name.StartsWith("Effect_lvup(Clone)")).Count);
 		Assert.Equal(100, PlayerPrefs.GetInt("Warrior_P6_Lv", 0));

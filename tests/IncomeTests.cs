@@ -58,6 +58,15 @@ public class IncomeTests
 		Host.Focus(true);
 		Host.Frames(12);
 		Assert.Equal(100, PlayerPrefs.GetInt("Soul"));
+
+		// A month away, back on the same day of the month, pays the full 300 ticks.
+		UI_all.Panel_3JDK_Tip_on = false;
+		Host.Frames(500);
+		LastVisit((int)(DateTime.Now - DateTime.Now.AddMonths(-1)).TotalMinutes);
+		Host.Focus(false);
+		Host.Focus(true);
+		Host.Frames(320);
+		Assert.Equal(100 + 300 * 5, PlayerPrefs.GetInt("Soul"));
 	}
 
 	[Fact]
