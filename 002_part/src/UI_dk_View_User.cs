@@ -176,9 +176,7 @@ public class UI_dk_View_User : MonoBehaviour
 						}
 					break;
 				}
-				int Local0 = UI_all.View_User_ID;
-				
-				switch(Local0)
+				switch(UI_all.View_User_ID)
 				{
 					case 0://勇者
 						Player_AN.SetActive(true);

@@ -78,9 +78,7 @@ public class UI_dk_View_User_button : MonoBehaviour
 					break;
 				}
 				
-				int Local0 = UI_all.View_User_ID;
-				
-				switch(Local0)
+				switch(UI_all.View_User_ID)
 				{
 					case 0://勇者
 						label_tip_num = 5;
